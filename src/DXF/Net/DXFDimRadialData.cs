@@ -1,0 +1,22 @@
+namespace DXF.Net
+{
+    public class DXFDimRadialData : DXFDimensionData
+    {
+        unsafe internal DXFDimRadialData(DL_DimensionData * data, DL_DimRadialData * edata)
+            : base(data)
+        {
+            dpx = *((double*)edata);
+            dpy = *((double*)edata + 1);
+            dpz = *((double*)edata + 2);
+            leader = *((double*)edata + 3);
+        }
+
+        /// <summary>
+        /// These hide the base dpx, dpy and dpz, so the base-class view reads different values.
+        /// </summary>
+        public double dpx;
+        public double dpy;
+        public double dpz;
+        public double leader;
+    }
+}

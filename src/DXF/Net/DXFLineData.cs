@@ -1,0 +1,15 @@
+namespace DXF.Net
+{
+    /// <summary>
+    /// Line segment from (x1, y1, z1) to (x2, y2, z2).
+    /// </summary>
+    public class DXFLineData : DXFEntity
+    {
+        public double x1;
+        public double y1;
+        public double z1;
+        public double x2;
+        public double y2;
+        public double z2;
+    }
+}
