@@ -5,6 +5,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
+using DXF.Net;
 using b;
 
 internal partial class Module1
@@ -53,7 +54,6 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public static extern void _amsg_exit(int p0);
 
 	[SuppressUnmanagedCodeSecurity]
@@ -63,389 +63,330 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.StdCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public static extern void Sleep(uint p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public static extern void aol(string p0, Exception p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public static extern void aol(string p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public static extern void aom();
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public static extern void aon(Exception p0, Exception p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public static extern void aoo(EventHandler p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public static extern void _cexit();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern void terminate();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern uint aoq(sbyte* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool aor(int* p0, int* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int aos();
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool aot(std.ios_base* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int aou(std.ios_base* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern int aov(std.ios_base* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern int aov(std.ios_base* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern std.aq* aow(std.aq* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern std.aq* aow(std.aq* p0, std.aq* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern std.aq* aow(std.aq* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void aox(std.aq* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern std.aq* aoy(std.aq* p0, std.aq* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern sbyte* aoz(std.aq* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern void apa(std.bl* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern std.bc* apb(std.bl* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern std.bn* apc(std.bn* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern std.ci* apd(std.ci* p0, std.ci* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern int ape(std.bc* p0, sbyte p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void apf(std.bc* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern std.ck* apg(std.ck* p0, std.ck* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern void aph(std.bc* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern std.bn* api(std.bl* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void apj(std.bn* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int apk(std.bc* p0, sbyte* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern sbyte apl(std.bl* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern int _purecall();
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern sbyte* apm(std.exception* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern bool apn();
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern int __CxxQueryExceptionSize();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int __CxxDetectRethrow(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern std.exception* apo(std.exception* p0, std.exception* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "free", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void app(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "malloc", SetLastError = true)]
 	public unsafe static extern void* apq(uint p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "malloc", SetLastError = true)]
 	public unsafe static extern void* @new(uint p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "free", SetLastError = true)]
 	public unsafe static extern void delete(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void apr(std.exception* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool aps(std.ios_base* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void apt(std.ba* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern std.cn* apu(std.aq* p0, std.cn* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern std.cn* apv(std.aq* p0, std.cn* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern uint apw(std.aq* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool apx(std.aq* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern std.bn* apy(std.bn* p0, int p1);
 
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern std.ay* apz(std.ay* p0, sbyte* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern std.ba* aqa(std.ba* p0, sbyte* p1, int p2, int p3, int p4);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern sbyte* aqb(std.aq* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern int tolower(int p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool aqc(std.aq* p0, sbyte* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int strncmp(sbyte* p0, sbyte* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* strncpy(sbyte* p0, sbyte* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern sbyte* fgets(sbyte* p0, int p1, _iobuf* p2);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int feof(_iobuf* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern int fclose(_iobuf* p0);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern _iobuf* fopen(sbyte* p0, sbyte* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libm.so.6", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern double fabs(double p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libm.so.6", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public static extern double atan(double p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	public unsafe static extern int atoi(sbyte* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	public unsafe static extern double atof(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "strcasecmp", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int _stricmp(sbyte* p0, sbyte* p1);
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public static extern void _invalid_parameter_noinfo();
 
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern sbyte* strchr(sbyte* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static extern bool aqd(std.ios_base* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.ThisCall, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	public unsafe static extern void aqe(std.ba* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "", SetLastError = true)]
 	public unsafe static extern std.bn* aqf(std.bn* p0, std.aq* p1);
 
 	/// <summary>
@@ -1400,6 +1341,16 @@ internal partial class Module1
 		{
 			delete(self);
 		}
+		return self;
+	}
+
+	/// <summary>
+	/// Test_CreationClass's constructor: sets up the storage slot 72 bytes in, where every Creation
+	/// callback reads it, with no target until AssignStorageRoot gives it one.
+	/// </summary>
+	internal unsafe static Test_CreationClass* afb(Test_CreationClass* self)
+	{
+		ConstructStorageRoot((ch*)((nint)self + 72));
 		return self;
 	}
 

@@ -1,4 +1,4 @@
-namespace SharpDXF {
+namespace DXF.Net {
     /// <summary>
     /// Class for diametric dimension (extended) entity data.
     /// </summary>

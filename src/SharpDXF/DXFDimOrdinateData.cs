@@ -1,4 +1,4 @@
-namespace SharpDXF {
+namespace DXF.Net {
     /// <summary>
     /// Class for ordinate dimension entity data.
     /// </summary>

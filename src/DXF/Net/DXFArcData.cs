@@ -5,6 +5,16 @@ namespace DXF.Net
     /// </summary>
     public class DXFArcData : DXFEntity
     {
+        unsafe internal DXFArcData(DL_ArcData * data)
+        {
+            cx = data->cx;
+            cy = data->cy;
+            cz = data->cz;
+            radius = data->radius;
+            angle1 = data->angle1;
+            angle2 = data->angle2;
+        }
+
         public double cx;
         public double cy;
         public double cz;

@@ -6,6 +6,23 @@ namespace DXF.Net
     /// </summary>
     public class DXFDimensionData : DXFEntity
     {
+        unsafe internal DXFDimensionData(DL_DimensionData * data)
+        {
+            dpx = data->dpx;
+            dpy = data->dpy;
+            dpz = data->dpz;
+            mpx = data->mpx;
+            mpy = data->mpy;
+            mpz = data->mpz;
+            type = data->type;
+            attachmentPoint = data->attachmentPoint;
+            lineSpacingStyle = data->lineSpacingStyle;
+            lineSpacingFactor = data->lineSpacingFactor;
+            text = new string(data->text);
+            style = new string(data->style);
+            angle = data->angle;
+        }
+
         public double dpx;
         public double dpy;
         public double dpz;

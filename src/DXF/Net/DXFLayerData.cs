@@ -5,6 +5,12 @@ namespace DXF.Net
     /// </summary>
     public class DXFLayerData : DXFEntity
     {
+        unsafe internal DXFLayerData(DL_LayerData * data)
+        {
+            name = new string(data->name);
+            flags = data->flags;
+        }
+
         public string name;
         public int flags;
     }

@@ -5,6 +5,13 @@ namespace DXF.Net
     /// </summary>
     public class DXFPointData : DXFEntity
     {
+        unsafe internal DXFPointData(DL_PointData * data)
+        {
+            x = data->x;
+            y = data->y;
+            z = data->z;
+        }
+
         public double x;
         public double y;
         public double z;

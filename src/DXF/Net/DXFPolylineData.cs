@@ -5,6 +5,14 @@ namespace DXF.Net
     /// </summary>
     public class DXFPolylineData : DXFEntity
     {
+        unsafe internal DXFPolylineData(DL_PolylineData * data)
+        {
+            number = data->number;
+            m = data->m;
+            n = data->n;
+            flags = data->flags;
+        }
+
         public uint number;
         public uint m;
         public uint n;

@@ -5,6 +5,14 @@ namespace DXF.Net
     /// </summary>
     public class DXFVertexData : DXFEntity
     {
+        unsafe internal DXFVertexData(DL_VertexData * data)
+        {
+            x = data->x;
+            y = data->y;
+            z = data->z;
+            bulge = data->bulge;
+        }
+
         public double x;
         public double y;
         public double z;
