@@ -213,7 +213,3 @@ internal struct DL_Writer
 internal struct DL_WriterA
 {
 }
-
-internal struct DL_Dxf
-{
-}

@@ -1,3 +1,6 @@
+using System;
+using System.Runtime.InteropServices;
+
 namespace DXF.Net
 {
     public class DXFImporter
@@ -28,6 +31,24 @@ namespace DXF.Net
             }
             // From here the field owns the native object. This class never frees it.
             m_Test_CreationClass = test_creationclass;
+        }
+
+        /// <summary>
+        /// Reads the DXF file into storage through the callbacks it overrides. False when the file
+        /// cannot be opened; the storage then receives nothing.
+        /// </summary>
+        unsafe public bool Import(string fileName, DXFStorage storage)
+        {
+            Module1.AssignStorageRoot((ch*)((nint)m_Test_CreationClass + 72), storage);
+            DL_Dxf* dxf = Module1.ConstructDxf((DL_Dxf*)Module1.@new((uint)sizeof(DL_Dxf)));
+            IntPtr file = Marshal.StringToHGlobalAnsi(fileName);
+            try {
+                return Module1.DxfIn(dxf, (sbyte*)file, m_Test_CreationClass);
+            }
+            finally {
+                Marshal.FreeHGlobal(file);
+                Module1.DeleteDxf(dxf, 1);
+            }
         }
 
         unsafe private Test_CreationClass* m_Test_CreationClass;
