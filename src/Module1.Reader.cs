@@ -232,6 +232,15 @@ internal partial class Module1
 		case "LWPOLYLINE":
 			DxfAddLWPolyline(self, creation);
 			break;
+		case "DIMENSION":
+			if (!DxfAddDimension(self, creation))
+			{
+				return;
+			}
+			break;
+		case "LEADER":
+			DxfAddLeader(self, creation);
+			break;
 		default:
 			return;
 		}
@@ -246,34 +255,132 @@ internal partial class Module1
 	{
 		DL_PolylineData data;
 		CreationAddPolyline(creation, ConstructPolylineData(&data, DxfInt(self, 90, 0), 0, 0, DxfInt(self, 70, 0)));
-		double elevation = DxfReal(self, 38, 0);
+		byte* pair = self->pairs;
 		DL_VertexData vertex;
-		bool started = false;
-		for (byte* pair = self->pairs; pair < DxfPairsEnd(self); pair = DxfNextPair(pair))
+		while (DxfReadPoint(self, &pair, &vertex))
 		{
-			int code = *(int*)pair;
-			double value = ToReal((sbyte*)(pair + 8), 0);
-			if (code == 10)
+			vertex.z = DxfReal(self, 38, 0);
+			CreationAddVertex(creation, &vertex);
+		}
+	}
+
+	/// <summary>
+	/// Reads the point that starts at the first 10 from *pair on: its x, and the 20, 30 and 42
+	/// before the next 10 as y, z and bulge. Leaves *pair at that next 10. False when no 10 is left.
+	/// </summary>
+	internal unsafe static bool DxfReadPoint(DL_Dxf* self, byte** pair, DL_VertexData* point)
+	{
+		while (*pair < DxfPairsEnd(self) && *(int*)*pair != 10)
+		{
+			*pair = DxfNextPair(*pair);
+		}
+		if (*pair >= DxfPairsEnd(self))
+		{
+			return false;
+		}
+		ConstructVertexData(point, ToReal((sbyte*)(*pair + 8), 0), 0, 0, 0);
+		for (*pair = DxfNextPair(*pair); *pair < DxfPairsEnd(self) && *(int*)*pair != 10; *pair = DxfNextPair(*pair))
+		{
+			double value = ToReal((sbyte*)(*pair + 8), 0);
+			switch (*(int*)*pair)
 			{
-				if (started)
-				{
-					CreationAddVertex(creation, &vertex);
-				}
-				ConstructVertexData(&vertex, value, 0, elevation, 0);
-				started = true;
-			}
-			else if (started && code == 20)
-			{
-				vertex.y = value;
-			}
-			else if (started && code == 42)
-			{
-				vertex.bulge = value;
+			case 20:
+				point->y = value;
+				break;
+			case 30:
+				point->z = value;
+				break;
+			case 42:
+				point->bulge = value;
+				break;
 			}
 		}
-		if (started)
+		return true;
+	}
+
+	/// <summary>
+	/// Delivers the common record with the record of its type (70 &amp; 7). False for a type that
+	/// has none.
+	/// </summary>
+	internal unsafe static bool DxfAddDimension(DL_Dxf* self, Test_CreationClass* creation)
+	{
+		DL_DimensionData data;
+		data.dpx = DxfReal(self, 10, 0);
+		data.dpy = DxfReal(self, 20, 0);
+		data.dpz = DxfReal(self, 30, 0);
+		data.mpx = DxfReal(self, 11, 0);
+		data.mpy = DxfReal(self, 21, 0);
+		data.mpz = DxfReal(self, 31, 0);
+		data.type = DxfInt(self, 70, 0);
+		data.attachmentPoint = DxfInt(self, 71, 0);
+		data.lineSpacingStyle = DxfInt(self, 72, 0);
+		data.lineSpacingFactor = DxfReal(self, 41, 1);
+		data.text = DxfString(self, 1);
+		data.style = DxfString(self, 3);
+		data.angle = DxfReal(self, 53, 0);
+		double x1 = DxfReal(self, 13, 0), y1 = DxfReal(self, 23, 0), z1 = DxfReal(self, 33, 0);
+		double x2 = DxfReal(self, 14, 0), y2 = DxfReal(self, 24, 0), z2 = DxfReal(self, 34, 0);
+		double x3 = DxfReal(self, 15, 0), y3 = DxfReal(self, 25, 0), z3 = DxfReal(self, 35, 0);
+		switch (data.type & 7)
 		{
-			CreationAddVertex(creation, &vertex);
+		case 0:
+		{
+			DL_DimLinearData edata;
+			CreationAddDimLinear(creation, &data, ConstructDimLinearData(&edata, x1, y1, z1, x2, y2, z2, DxfReal(self, 50, 0), DxfReal(self, 52, 0)));
+			break;
+		}
+		case 1:
+		{
+			DL_DimAlignedData edata;
+			CreationAddDimAlign(creation, &data, ConstructDimAlignedData(&edata, x1, y1, z1, x2, y2, z2));
+			break;
+		}
+		case 2:
+		{
+			DL_DimAngularData edata;
+			CreationAddDimAngular(creation, &data, ConstructDimAngularData(&edata, x1, y1, z1, x2, y2, z2, x3, y3, z3, DxfReal(self, 16, 0), DxfReal(self, 26, 0), DxfReal(self, 36, 0)));
+			break;
+		}
+		case 3:
+		{
+			DL_DimDiametricData edata;
+			CreationAddDimDiametric(creation, &data, ConstructDimDiametricData(&edata, x3, y3, z3, DxfReal(self, 40, 0)));
+			break;
+		}
+		case 4:
+		{
+			DL_DimRadialData edata;
+			CreationAddDimRadial(creation, &data, ConstructDimRadialData(&edata, x3, y3, z3, DxfReal(self, 40, 0)));
+			break;
+		}
+		case 5:
+		{
+			DL_DimAngular3PData edata;
+			CreationAddDimAngular3P(creation, &data, ConstructDimAngular3PData(&edata, x1, y1, z1, x2, y2, z2, x3, y3, z3));
+			break;
+		}
+		case 6:
+		{
+			DL_DimOrdinateData edata;
+			CreationAddDimOrdinate(creation, &data, ConstructDimOrdinateData(&edata, x1, y1, z1, x2, y2, z2, (data.type & 64) != 0));
+			break;
+		}
+		default:
+			return false;
+		}
+		return true;
+	}
+
+	internal unsafe static void DxfAddLeader(DL_Dxf* self, Test_CreationClass* creation)
+	{
+		DL_LeaderData data;
+		CreationAddLeader(creation, ConstructLeaderData(&data, DxfInt(self, 71, 0), DxfInt(self, 72, 0), DxfInt(self, 73, 0), DxfInt(self, 74, 0), DxfInt(self, 75, 0), DxfReal(self, 40, 0), DxfReal(self, 41, 0), DxfInt(self, 76, 0)));
+		byte* pair = self->pairs;
+		DL_VertexData point;
+		while (DxfReadPoint(self, &pair, &point))
+		{
+			DL_LeaderVertexData vertex;
+			CreationAddLeaderVertex(creation, ConstructLeaderVertexData(&vertex, point.x, point.y, point.z));
 		}
 	}
 }

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace DXF.Net
 {
     /// <summary>
-    /// Receives the parser callbacks and keeps layers, points, lines, arcs, circles, polylines and
-    /// vertices as managed objects.
+    /// Receives the parser callbacks and keeps layers, points, lines, arcs, circles, polylines,
+    /// vertices, dimensions and leaders as managed objects.
     /// </summary>
     public class DXFStorage
     {
@@ -101,47 +101,52 @@ namespace DXF.Net
         {
         }
 
-        /// <summary>
-        /// Dimension callbacks add nothing here, so this class never builds the DXFDim*Data types.
-        /// </summary>
         unsafe public virtual void addDimAlign(DL_DimensionData* h, DL_DimAlignedData* m)
         {
+            Items.Add(new DXFDimAlignedData(h, m));
         }
 
         unsafe public virtual void addDimLinear(DL_DimensionData* h, DL_DimLinearData* m)
         {
+            Items.Add(new DXFDimLinearData(h, m));
         }
 
         unsafe public virtual void addDimRadial(DL_DimensionData* h, DL_DimRadialData* m)
         {
+            Items.Add(new DXFDimRadialData(h, m));
         }
 
         unsafe public virtual void addDimDiametric(DL_DimensionData* h, DL_DimDiametricData* m)
         {
+            Items.Add(new DXFDimDiametricData(h, m));
         }
 
         unsafe public virtual void addDimAngular(DL_DimensionData* h, DL_DimAngularData* m)
         {
+            Items.Add(new DXFDimAngularData(h, m));
         }
 
         unsafe public virtual void addDimAngular3P(DL_DimensionData* h, DL_DimAngular3PData* m)
         {
+            Items.Add(new DXFDimAngular3PData(h, m));
         }
 
         unsafe public virtual void addDimOrdinate(DL_DimensionData* h, DL_DimOrdinateData* m)
         {
+            Items.Add(new DXFDimOrdinateData(h, m));
         }
 
         /// <summary>
-        /// Leader data is dropped, so Items holds no DXFLeaderData or DXFLeaderVertexData from this
-        /// class.
+        /// Each leader vertex is its own item, right after its leader.
         /// </summary>
         unsafe public virtual void addLeader(DL_LeaderData* h)
         {
+            Items.Add(new DXFLeaderData(h));
         }
 
         unsafe public virtual void addLeaderVertex(DL_LeaderVertexData* h)
         {
+            Items.Add(new DXFLeaderVertexData(h));
         }
 
         unsafe public virtual void addHatch(DL_HatchData* h)
