@@ -74,6 +74,12 @@ internal partial class Module1
 				}
 				else
 				{
+					if (code == 9)
+					{
+						// A header variable: the 9 and the pairs after it, up to the next 9 or 0.
+						DxfEndVariable(self, creation);
+						self->pairsSize = 0;
+					}
 					DxfAddPair(self, code, self->line);
 				}
 			}
@@ -180,8 +186,23 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void DxfEndObject(DL_Dxf* self, Test_CreationClass* creation)
 	{
+		DxfEndVariable(self, creation);
 		switch (new string(self->name))
 		{
+		case "BLOCK":
+		{
+			DL_BlockData data;
+			data.name = DxfString(self, 2);
+			data.flags = DxfInt(self, 70, 0);
+			data.bpx = DxfReal(self, 10, 0);
+			data.bpy = DxfReal(self, 20, 0);
+			data.bpz = DxfReal(self, 30, 0);
+			CreationAddBlock(creation, &data);
+			break;
+		}
+		case "ENDBLK":
+			CreationEndBlock(creation);
+			break;
 		case "LAYER":
 		{
 			DL_LayerData data;
@@ -232,6 +253,74 @@ internal partial class Module1
 		case "LWPOLYLINE":
 			DxfAddLWPolyline(self, creation);
 			break;
+		case "ELLIPSE":
+		{
+			DL_EllipseData data;
+			CreationAddEllipse(creation, ConstructEllipseData(&data, DxfReal(self, 10, 0), DxfReal(self, 20, 0), DxfReal(self, 30, 0), DxfReal(self, 11, 0), DxfReal(self, 21, 0), DxfReal(self, 31, 0), DxfReal(self, 40, 0), DxfReal(self, 41, 0), DxfReal(self, 42, 0)));
+			break;
+		}
+		case "SPLINE":
+			DxfAddSpline(self, creation);
+			break;
+		case "INSERT":
+		{
+			DL_InsertData data;
+			data.name = DxfString(self, 2);
+			data.ipx = DxfReal(self, 10, 0);
+			data.ipy = DxfReal(self, 20, 0);
+			data.ipz = DxfReal(self, 30, 0);
+			data.sx = DxfReal(self, 41, 1);
+			data.sy = DxfReal(self, 42, 1);
+			data.sz = DxfReal(self, 43, 1);
+			data.angle = DxfReal(self, 50, 0);
+			data.cols = DxfInt(self, 70, 1);
+			data.rows = DxfInt(self, 71, 1);
+			data.colSp = DxfReal(self, 44, 0);
+			data.rowSp = DxfReal(self, 45, 0);
+			CreationAddInsert(creation, &data);
+			break;
+		}
+		case "MTEXT":
+			DxfAddMText(self, creation);
+			break;
+		case "TEXT":
+		{
+			DL_TextData data;
+			data.ipx = DxfReal(self, 10, 0);
+			data.ipy = DxfReal(self, 20, 0);
+			data.ipz = DxfReal(self, 30, 0);
+			data.apx = DxfReal(self, 11, 0);
+			data.apy = DxfReal(self, 21, 0);
+			data.apz = DxfReal(self, 31, 0);
+			data.height = DxfReal(self, 40, 0);
+			data.xScaleFactor = DxfReal(self, 41, 1);
+			data.textGenerationFlags = DxfInt(self, 71, 0);
+			data.hJustification = DxfInt(self, 72, 0);
+			data.vJustification = DxfInt(self, 73, 0);
+			data.text = DxfString(self, 1);
+			data.style = DxfString(self, 7);
+			data.angle = DxfReal(self, 50, 0);
+			CreationAddText(creation, &data);
+			break;
+		}
+		case "TRACE":
+		{
+			DL_TraceData data;
+			CreationAddTrace(creation, DxfTrace(self, &data));
+			break;
+		}
+		case "SOLID":
+		{
+			DL_TraceData data;
+			CreationAddSolid(creation, DxfTrace(self, &data));
+			break;
+		}
+		case "3DFACE":
+		{
+			DL_TraceData data;
+			CreationAdd3dFace(creation, DxfTrace(self, &data));
+			break;
+		}
 		case "DIMENSION":
 			if (!DxfAddDimension(self, creation))
 			{
@@ -382,5 +471,109 @@ internal partial class Module1
 			DL_LeaderVertexData vertex;
 			CreationAddLeaderVertex(creation, ConstructLeaderVertexData(&vertex, point.x, point.y, point.z));
 		}
+	}
+
+	/// <summary>
+	/// Delivers the header variable that the object's pairs hold, if they begin with its 9: by the
+	/// group code of its first value, a vector, a double, an int or a string.
+	/// </summary>
+	internal unsafe static void DxfEndVariable(DL_Dxf* self, Test_CreationClass* creation)
+	{
+		if (self->pairsSize == 0 || *(int*)self->pairs != 9)
+		{
+			return;
+		}
+		sbyte* name = (sbyte*)(self->pairs + 8);
+		byte* pair = DxfNextPair(self->pairs);
+		if (pair >= DxfPairsEnd(self))
+		{
+			return;
+		}
+		int code = *(int*)pair;
+		sbyte* value = (sbyte*)(pair + 8);
+		if (code == 10 || code == 20 || code == 30)
+		{
+			CreationSetVariableVector(creation, name, DxfReal(self, 10, 0), DxfReal(self, 20, 0), DxfReal(self, 30, 0), 10);
+		}
+		else if ((code >= 40 && code <= 59) || (code >= 140 && code <= 149) || (code >= 210 && code <= 239))
+		{
+			CreationSetVariableDouble(creation, name, ToReal(value, 0), code);
+		}
+		else if ((code >= 60 && code <= 99) || (code >= 170 && code <= 179) || (code >= 270 && code <= 299) || (code >= 370 && code <= 389))
+		{
+			CreationSetVariableInt(creation, name, ToInt(value, 0), code);
+		}
+		else
+		{
+			CreationSetVariableString(creation, name, ToStringValue(value, &self->empty), code);
+		}
+	}
+
+	/// <summary>
+	/// The spline, then each 40 as a knot and each 10 (with its 20 and 30) as a control point.
+	/// </summary>
+	internal unsafe static void DxfAddSpline(DL_Dxf* self, Test_CreationClass* creation)
+	{
+		DL_SplineData data;
+		CreationAddSpline(creation, ConstructSplineData(&data, DxfInt(self, 71, 0), DxfInt(self, 72, 0), DxfInt(self, 73, 0), DxfInt(self, 70, 0)));
+		for (byte* pair = self->pairs; pair < DxfPairsEnd(self); pair = DxfNextPair(pair))
+		{
+			if (*(int*)pair == 40)
+			{
+				DL_KnotData knot;
+				CreationAddKnot(creation, ConstructKnotData(&knot, ToReal((sbyte*)(pair + 8), 0)));
+			}
+		}
+		byte* next = self->pairs;
+		DL_VertexData point;
+		while (DxfReadPoint(self, &next, &point))
+		{
+			DL_ControlPointData controlPoint;
+			CreationAddControlPoint(creation, ConstructControlPointData(&controlPoint, point.x, point.y, point.z));
+		}
+	}
+
+	/// <summary>
+	/// Each 3 is a chunk of the text, delivered in file order before the MTEXT itself.
+	/// </summary>
+	internal unsafe static void DxfAddMText(DL_Dxf* self, Test_CreationClass* creation)
+	{
+		for (byte* pair = self->pairs; pair < DxfPairsEnd(self); pair = DxfNextPair(pair))
+		{
+			if (*(int*)pair == 3)
+			{
+				CreationAddMTextChunk(creation, (sbyte*)(pair + 8));
+			}
+		}
+		DL_MTextData data;
+		data.ipx = DxfReal(self, 10, 0);
+		data.ipy = DxfReal(self, 20, 0);
+		data.ipz = DxfReal(self, 30, 0);
+		data.height = DxfReal(self, 40, 0);
+		data.width = DxfReal(self, 41, 0);
+		data.attachmentPoint = DxfInt(self, 71, 0);
+		data.drawingDirection = DxfInt(self, 72, 0);
+		data.lineSpacingStyle = DxfInt(self, 73, 0);
+		data.lineSpacingFactor = DxfReal(self, 44, 1);
+		data.text = DxfString(self, 1);
+		data.style = DxfString(self, 7);
+		data.angle = DxfReal(self, 50, 0);
+		CreationAddMText(creation, &data);
+	}
+
+	/// <summary>
+	/// Fills a trace, solid or 3D face: corner i from codes 10 + i, 20 + i and 30 + i.
+	/// </summary>
+	internal unsafe static DL_TraceData* DxfTrace(DL_Dxf* self, DL_TraceData* data)
+	{
+		ConstructTraceData(data);
+		data->thickness = DxfReal(self, 39, 0);
+		for (int i = 0; i < 4; i++)
+		{
+			data->x[i] = DxfReal(self, 10 + i, 0);
+			data->y[i] = DxfReal(self, 20 + i, 0);
+			data->z[i] = DxfReal(self, 30 + i, 0);
+		}
+		return data;
 	}
 }

@@ -1057,12 +1057,11 @@ internal partial class Module1
 		((DXFStorage)gCHandle.Target).addBlock(data);
 	}
 
-	/// <summary>
-	/// Block ends are not forwarded, so the storage receives addBlock calls with no matching end
-	/// call.
-	/// </summary>
 	internal unsafe static void CreationEndBlock(Test_CreationClass* self)
 	{
+		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
+		GCHandle gCHandle = (GCHandle)intPtr;
+		((DXFStorage)gCHandle.Target).endBlock();
 	}
 
 	internal unsafe static void CreationAddPoint(Test_CreationClass* self, DL_PointData* data)
@@ -1282,11 +1281,11 @@ internal partial class Module1
 		((DXFStorage)gCHandle.Target).addHatchEdge(data);
 	}
 
-	/// <summary>
-	/// Entity ends are dropped here as well.
-	/// </summary>
 	internal unsafe static void CreationEndEntity(Test_CreationClass* self)
 	{
+		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
+		GCHandle gCHandle = (GCHandle)intPtr;
+		((DXFStorage)gCHandle.Target).endEntity();
 	}
 
 	internal unsafe static void CreationAddComment(Test_CreationClass* self, sbyte* comment)
@@ -1324,11 +1323,11 @@ internal partial class Module1
 		((DXFStorage)gCHandle.Target).setVariableDouble(key, value, code);
 	}
 
-	/// <summary>
-	/// Sequence ends are dropped too.
-	/// </summary>
 	internal unsafe static void CreationEndSequence(Test_CreationClass* self)
 	{
+		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
+		GCHandle gCHandle = (GCHandle)intPtr;
+		((DXFStorage)gCHandle.Target).endSequence();
 	}
 
 	/// <summary>
