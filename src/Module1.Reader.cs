@@ -2,7 +2,9 @@ using System;
 
 /// <summary>
 /// The DXF reader's state. The pairs of the object being read are kept in one block from apq,
-/// each as its group code, its own size and its value with a terminator; ajq frees the block.
+/// each as its group code, its own size and its value with a terminator. A hatch's edges, and the
+/// number of edges of each of its loops, are kept in two more blocks until it ends. ajq frees the
+/// blocks; each capacity counts bytes.
 /// </summary>
 internal unsafe struct DL_Dxf
 {
@@ -11,6 +13,12 @@ internal unsafe struct DL_Dxf
 	public byte* pairs;
 	public uint pairsSize;
 	public uint pairsCapacity;
+	public DL_HatchEdgeData* edges;
+	public uint edgesCount;
+	public uint edgesCapacity;
+	public int* loops;
+	public uint loopsCount;
+	public uint loopsCapacity;
 	public sbyte empty;
 }
 
@@ -22,6 +30,10 @@ internal partial class Module1
 		self->pairs = null;
 		self->pairsSize = 0;
 		self->pairsCapacity = 0;
+		self->edges = null;
+		self->edgesCapacity = 0;
+		self->loops = null;
+		self->loopsCapacity = 0;
 		self->empty = 0;
 		return self;
 	}
@@ -32,6 +44,8 @@ internal partial class Module1
 	internal unsafe static void ajq(DL_Dxf* self)
 	{
 		app(self->pairs);
+		app(self->edges);
+		app(self->loops);
 	}
 
 	/// <summary>
@@ -124,20 +138,28 @@ internal partial class Module1
 		}
 		// Code, size and value with its terminator, rounded up to keep the next code aligned.
 		uint size = (8 + length + 1 + 3) & ~3u;
-		if (self->pairsSize + size > self->pairsCapacity)
-		{
-			uint capacity = Math.Max(self->pairsCapacity * 2, self->pairsSize + size + 4096);
-			byte* pairs = (byte*)apq(capacity);
-			Buffer.MemoryCopy(self->pairs, pairs, capacity, self->pairsSize);
-			app(self->pairs);
-			self->pairs = pairs;
-			self->pairsCapacity = capacity;
-		}
+		DxfReserve((void**)&self->pairs, &self->pairsCapacity, self->pairsSize + size);
 		byte* pair = self->pairs + self->pairsSize;
 		*(int*)pair = code;
 		*(int*)(pair + 4) = (int)size;
 		strncpy((sbyte*)(pair + 8), value, length + 1);
 		self->pairsSize += size;
+	}
+
+	/// <summary>
+	/// Makes a block from apq hold at least size bytes, moving what it holds to a larger block.
+	/// </summary>
+	internal unsafe static void DxfReserve(void** block, uint* capacity, uint size)
+	{
+		if (size > *capacity)
+		{
+			uint grown = Math.Max(*capacity * 2, size + 4096);
+			void* larger = apq(grown);
+			Buffer.MemoryCopy(*block, larger, grown, *capacity);
+			app(*block);
+			*block = larger;
+			*capacity = grown;
+		}
 	}
 
 	internal unsafe static byte* DxfNextPair(byte* pair)
@@ -319,6 +341,38 @@ internal partial class Module1
 		{
 			DL_TraceData data;
 			CreationAdd3dFace(creation, DxfTrace(self, &data));
+			break;
+		}
+		case "HATCH":
+			DxfAddHatch(self, creation);
+			break;
+		case "IMAGE":
+		{
+			DL_ImageData data;
+			data.@ref = DxfString(self, 340);
+			data.ipx = DxfReal(self, 10, 0);
+			data.ipy = DxfReal(self, 20, 0);
+			data.ipz = DxfReal(self, 30, 0);
+			data.ux = DxfReal(self, 11, 0);
+			data.uy = DxfReal(self, 21, 0);
+			data.uz = DxfReal(self, 31, 0);
+			data.vx = DxfReal(self, 12, 0);
+			data.vy = DxfReal(self, 22, 0);
+			data.vz = DxfReal(self, 32, 0);
+			data.width = DxfInt(self, 13, 0);
+			data.height = DxfInt(self, 23, 0);
+			data.brightness = DxfInt(self, 281, 50);
+			data.contrast = DxfInt(self, 282, 50);
+			data.fade = DxfInt(self, 283, 0);
+			CreationAddImage(creation, &data);
+			break;
+		}
+		case "IMAGEDEF":
+		{
+			DL_ImageDefData data;
+			data.@ref = DxfString(self, 5);
+			data.file = DxfString(self, 1);
+			CreationLinkImage(creation, &data);
 			break;
 		}
 		case "DIMENSION":
@@ -575,5 +629,153 @@ internal partial class Module1
 			data->z[i] = DxfReal(self, 30 + i, 0);
 		}
 		return data;
+	}
+
+	/// <summary>
+	/// Reads the boundary, from the first 91 up to the first 75, into the hatch's loops and edges,
+	/// then delivers the hatch, and each loop followed by its edges.
+	/// </summary>
+	internal unsafe static void DxfAddHatch(DL_Dxf* self, Test_CreationClass* creation)
+	{
+		self->edgesCount = 0;
+		self->loopsCount = 0;
+		byte* pair = self->pairs;
+		while (pair < DxfPairsEnd(self) && *(int*)pair != 91)
+		{
+			pair = DxfNextPair(pair);
+		}
+		bool polyline = false;
+		bool closed = false;
+		int vertices = 0;
+		double x = 0, firstX = 0, firstY = 0, lastX = 0, lastY = 0;
+		DL_HatchEdgeData* edge = null;
+		for (; pair < DxfPairsEnd(self) && *(int*)pair != 75; pair = DxfNextPair(pair))
+		{
+			int code = *(int*)pair;
+			sbyte* value = (sbyte*)(pair + 8);
+			if (code == 92)
+			{
+				if (polyline && closed && vertices > 0)
+				{
+					DxfAddHatchLine(self, lastX, lastY, firstX, firstY);
+				}
+				DxfReserve((void**)&self->loops, &self->loopsCapacity, (self->loopsCount + 1) * sizeof(int));
+				self->loops[self->loopsCount++] = 0;
+				polyline = (ToInt(value, 0) & 2) != 0;
+				closed = false;
+				vertices = 0;
+				edge = null;
+			}
+			else if (polyline)
+			{
+				// Each vertex, once its 20 is read, ends a line edge from the vertex before it.
+				if (code == 73)
+				{
+					closed = ToInt(value, 0) == 1;
+				}
+				else if (code == 10)
+				{
+					x = ToReal(value, 0);
+				}
+				else if (code == 20)
+				{
+					double y = ToReal(value, 0);
+					if (vertices++ == 0)
+					{
+						firstX = x;
+						firstY = y;
+					}
+					else
+					{
+						DxfAddHatchLine(self, lastX, lastY, x, y);
+					}
+					lastX = x;
+					lastY = y;
+				}
+			}
+			else if (code == 72 && self->loopsCount > 0)
+			{
+				// Only line and arc edges fit the record; the pairs of any other edge are skipped.
+				int type = ToInt(value, 0);
+				edge = (type == 1 || type == 2) ? DxfAddHatchEdge(self, type) : null;
+			}
+			else if (edge != null)
+			{
+				double real = ToReal(value, 0);
+				switch (code)
+				{
+				case 10:
+					edge->x1 = real;
+					edge->cx = real;
+					break;
+				case 20:
+					edge->y1 = real;
+					edge->cy = real;
+					break;
+				case 11:
+					edge->x2 = real;
+					break;
+				case 21:
+					edge->y2 = real;
+					break;
+				case 40:
+					edge->radius = real;
+					break;
+				case 50:
+					edge->angle1 = real;
+					break;
+				case 51:
+					edge->angle2 = real;
+					break;
+				case 73:
+					edge->ccw = ToInt(value, 0) != 0;
+					break;
+				}
+			}
+		}
+		if (polyline && closed && vertices > 0)
+		{
+			DxfAddHatchLine(self, lastX, lastY, firstX, firstY);
+		}
+		DL_HatchData data;
+		data.numLoops = DxfInt(self, 91, 0);
+		data.solid = DxfInt(self, 70, 0) != 0;
+		data.scale = DxfReal(self, 41, 1);
+		data.angle = DxfReal(self, 52, 0);
+		data.pattern = DxfString(self, 2);
+		CreationAddHatch(creation, &data);
+		DL_HatchEdgeData* next = self->edges;
+		for (uint i = 0; i < self->loopsCount; i++)
+		{
+			DL_HatchLoopData loop;
+			CreationAddHatchLoop(creation, ConstructHatchLoopData(&loop, self->loops[i]));
+			for (int j = 0; j < self->loops[i]; j++)
+			{
+				CreationAddHatchEdge(creation, next++);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Appends an edge of this type to the hatch's last loop.
+	/// </summary>
+	internal unsafe static DL_HatchEdgeData* DxfAddHatchEdge(DL_Dxf* self, int type)
+	{
+		DxfReserve((void**)&self->edges, &self->edgesCapacity, (self->edgesCount + 1) * (uint)sizeof(DL_HatchEdgeData));
+		DL_HatchEdgeData* edge = self->edges + self->edgesCount++;
+		*edge = default(DL_HatchEdgeData);
+		edge->type = type;
+		edge->defined = true;
+		self->loops[self->loopsCount - 1]++;
+		return edge;
+	}
+
+	internal unsafe static void DxfAddHatchLine(DL_Dxf* self, double x1, double y1, double x2, double y2)
+	{
+		DL_HatchEdgeData* edge = DxfAddHatchEdge(self, 1);
+		edge->x1 = x1;
+		edge->y1 = y1;
+		edge->x2 = x2;
+		edge->y2 = y2;
 	}
 }

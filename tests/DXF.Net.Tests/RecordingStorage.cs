@@ -56,6 +56,21 @@ public unsafe class RecordingStorage : DXFStorage
     public override void addSolid(DL_TraceData* h) { Record("solid", Corners(h)); }
     public override void add3dFace(DL_TraceData* h) { Record("3dFace", Corners(h)); }
     public override void addComment(sbyte* comment) { Record("comment", S(comment)); }
+    public override void addHatch(DL_HatchData* h) { Record("hatch", h->numLoops, h->solid, h->scale, h->angle, S(h->pattern)); }
+    public override void addHatchLoop(DL_HatchLoopData* h) { Record("loop", h->numEdges); }
+    public override void addHatchEdge(DL_HatchEdgeData* h)
+    {
+        if (h->type == 1)
+            Record("line", h->defined, h->x1, h->y1, h->x2, h->y2);
+        else
+            Record("edge", h->type, h->defined, h->cx, h->cy, h->radius, h->angle1, h->angle2, h->ccw);
+    }
+    public override void addImage(DL_ImageData* h)
+    {
+        Record("image", S(h->@ref), h->ipx, h->ipy, h->ipz, h->ux, h->uy, h->uz, h->vx, h->vy, h->vz,
+            h->width, h->height, h->brightness, h->contrast, h->fade);
+    }
+    public override void linkImage(DL_ImageDefData* h) { Record("imageDef", S(h->@ref), S(h->file)); }
 
     static string Corners(DL_TraceData* h)
     {
