@@ -398,11 +398,12 @@ internal partial class Module1
 	{
 		DL_PolylineData data;
 		CreationAddPolyline(creation, ConstructPolylineData(&data, DxfInt(self, 90, 0), 0, 0, DxfInt(self, 70, 0)));
+		double elevation = DxfReal(self, 38, 0);
 		byte* pair = self->pairs;
 		DL_VertexData vertex;
 		while (DxfReadPoint(self, &pair, &vertex))
 		{
-			vertex.z = DxfReal(self, 38, 0);
+			vertex.z = elevation;
 			CreationAddVertex(creation, &vertex);
 		}
 	}
