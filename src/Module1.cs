@@ -830,13 +830,13 @@ internal partial class Module1
 
 	/// <summary>
 	/// Allocates a 24-byte block holding three doubles set to (0, 0, 1) and keeps its address in
-	/// the first 4 bytes of self. The elevation at offset 8 starts at 0. The block belongs to self
+	/// the first 8 bytes of self. The elevation at offset 8 starts at 0. The block belongs to self
 	/// and is released by DestructExtrusion or DeleteExtrusion.
 	/// </summary>
 	internal unsafe static DL_Extrusion* ConstructExtrusion(DL_Extrusion* self)
 	{
 		void* ptr = apq(24u);
-		*(int*)self = (int)ptr;
+		*(nint*)self = (nint)ptr;
 		*(double*)ptr = 0;
 		*(double*)((nint)ptr + 8) = 0;
 		*(double*)((nint)ptr + 16) = 1;
@@ -846,7 +846,7 @@ internal partial class Module1
 
 	internal unsafe static void DestructExtrusion(DL_Extrusion* self)
 	{
-		delete((void*)(*(int*)self));
+		delete((void*)(*(nint*)self));
 	}
 
 	internal unsafe static void ExtrusionSetElevation(DL_Extrusion* self, double elevation)
@@ -860,7 +860,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DeleteExtrusion(DL_Extrusion* self, uint flags)
 	{
-		delete((void*)(*(int*)self));
+		delete((void*)(*(nint*)self));
 		if ((flags & 1) != 0)
 		{
 			delete(self);
@@ -1721,7 +1721,7 @@ internal partial class Module1
 				sbyte* ptr3 = value;
 				// num is the distance from value to the new buffer, so ptr3[num] writes the byte
 				// at the same index in the copy.
-				int num = (int)((nint)ptr2 - (nint)value);
+				nint num = (nint)ptr2 - (nint)value;
 				sbyte b;
 				// The terminator is copied too, because the loop tests b only after storing it.
 				do

@@ -48,6 +48,7 @@ namespace DXF.Net
             finally {
                 Marshal.FreeHGlobal(file);
                 Module1.DeleteDxf(dxf, 1);
+                Module1.AssignStorageRoot((ch*)((nint)m_Test_CreationClass + 72), null);
             }
         }
 
