@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// The DXF reader's state. The pairs of the object being read are kept in one block from apq,
+/// The DXF reader's state. The pairs of the object being read are kept in one block from malloc,
 /// each as its group code, its own size and its value with a terminator. A hatch's edges, and the
 /// number of edges of each of its loops, are kept in two more blocks until it ends. ajq frees the
 /// blocks; each capacity counts bytes.
@@ -43,9 +43,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ajq(DL_Dxf* self)
 	{
-		app(self->pairs);
-		app(self->edges);
-		app(self->loops);
+		free(self->pairs);
+		free(self->edges);
+		free(self->loops);
 	}
 
 	/// <summary>
@@ -147,16 +147,16 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Makes a block from apq hold at least size bytes, moving what it holds to a larger block.
+	/// Makes a block from malloc hold at least size bytes, moving what it holds to a larger block.
 	/// </summary>
 	internal unsafe static void DxfReserve(void** block, uint* capacity, uint size)
 	{
 		if (size > *capacity)
 		{
 			uint grown = Math.Max(*capacity * 2, size + 4096);
-			void* larger = apq(grown);
+			void* larger = malloc(grown);
 			Buffer.MemoryCopy(*block, larger, grown, *capacity);
-			app(*block);
+			free(*block);
 			*block = larger;
 			*capacity = grown;
 		}

@@ -236,15 +236,15 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern std.exception* apo(std.exception* p0, std.exception* p1);
 
-	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "free", SetLastError = true)]
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void app(void* p0);
+	public unsafe static extern void free(void* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, EntryPoint = "malloc", SetLastError = true)]
-	public unsafe static extern void* apq(uint p0);
+	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
+	public unsafe static extern void* malloc(uint p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -835,7 +835,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static DL_Extrusion* ConstructExtrusion(DL_Extrusion* self)
 	{
-		void* ptr = apq(24u);
+		void* ptr = malloc(24u);
 		*(nint*)self = (nint)ptr;
 		*(double*)ptr = 0;
 		*(double*)((nint)ptr + 8) = 0;
@@ -1717,7 +1717,7 @@ internal partial class Module1
 				}
 				// The size counts the terminator as well: a string with 4 bytes before its
 				// terminator asks for 5.
-				sbyte* ptr2 = (sbyte*)apq((uint)(int)((nint)ptr - (nint)value + 1));
+				sbyte* ptr2 = (sbyte*)malloc((uint)(int)((nint)ptr - (nint)value + 1));
 				sbyte* ptr3 = value;
 				// num is the distance from value to the new buffer, so ptr3[num] writes the byte
 				// at the same index in the copy.
@@ -1734,8 +1734,8 @@ internal partial class Module1
 				// This must run on the copy and not on value, since ReplaceChar writes in place.
 				ReplaceChar(ptr2, 44, 46);
 				result = atof(ptr2);
-				// The copy goes to app right after atof has read it and is not touched again.
-				app(ptr2);
+				// The copy goes to free right after atof has read it and is not touched again.
+				free(ptr2);
 				return result;
 			}
 			// Without code 44 the text goes to atof as it is, with no allocation.
