@@ -67,11 +67,11 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern void aol(string p0, Exception p1);
+	public static extern void ThrowModuleLoadException(string p0, Exception p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern void aol(string p0);
+	public static extern void ThrowModuleLoadException(string p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -79,11 +79,11 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern void aon(Exception p0, Exception p1);
+	public static extern void ThrowNestedModuleLoadException(Exception p0, Exception p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public static extern void aoo(EventHandler p0);
+	public static extern void RegisterUnloadHandler(EventHandler p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -141,15 +141,15 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void aox(std.aq* p0);
+	public unsafe static extern void DestructString(std.aq* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern std.aq* aoy(std.aq* p0, std.aq* p1);
+	public unsafe static extern std.aq* AssignString(std.aq* p0, std.aq* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern sbyte* aoz(std.aq* p0);
+	public unsafe static extern sbyte* StringCStr(std.aq* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -383,7 +383,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void aqe(std.ba* p0);
+	public unsafe static extern void CloseFileStream(std.ba* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -505,7 +505,7 @@ internal partial class Module1
 	internal unsafe static void InitializeUninitializer(LanguageSupport* self)
 	{
 		AssignStringRoot((e*)self, "The C++ module failed to load during registration for the unload events.\n");
-		aoo(DomainUnload);
+		RegisterUnloadHandler(DomainUnload);
 	}
 
 	internal static void UninitializeAppDomain()
@@ -541,7 +541,7 @@ internal partial class Module1
 		{
 			// The same zero rule as in Cleanup: only the caller whose decrement reaches zero goes
 			// on to aba.
-			bool flag = Interlocked.Decrement(ref gs) == 0;
+			bool flag = Interlocked.Decrement(ref initializationCount) == 0;
 			_app_exit_callback();
 			if (flag)
 			{
@@ -552,8 +552,8 @@ internal partial class Module1
 
 	/// <summary>
 	/// Undoes one Initialize. It decrements the counter, runs the app-domain exit callbacks, and
-	/// calls aba only when the count reaches zero. An exception from these steps goes to aon
-	/// together with innerException and is not rethrown.
+	/// calls aba only when the count reaches zero. An exception from these steps goes, together with
+	/// innerException, to ThrowNestedModuleLoadException instead of being rethrown.
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
@@ -563,7 +563,7 @@ internal partial class Module1
 		{
 			// The result is taken from the atomic decrement itself, so among concurrent callers
 			// only one can see zero. aba therefore runs once for each drop to zero.
-			bool flag = Interlocked.Decrement(ref gs) == 0;
+			bool flag = Interlocked.Decrement(ref initializationCount) == 0;
 			UninitializeAppDomain();
 			if (flag)
 			{
@@ -572,17 +572,17 @@ internal partial class Module1
 		}
 		catch (Exception ex)
 		{
-			aon(innerException, ex);
+			ThrowNestedModuleLoadException(innerException, ex);
 		}
 		catch
 		{
-			aon(innerException, null);
+			ThrowNestedModuleLoadException(innerException, null);
 		}
 	}
 
 	/// <summary>
-	/// Runs aax under a failure message. Any exception, managed or not, reaches aol together with
-	/// that message. Before that, the count is undone, but only if it was taken.
+	/// Runs aax under a failure message. Any exception, managed or not, reaches
+	/// ThrowModuleLoadException together with that message. Before that, the count is undone, but only if it was taken.
 	/// </summary>
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -604,7 +604,7 @@ internal partial class Module1
 				// The increment sits in the finally block of a constrained region, so a thread
 				// abort cannot land between it and flag = true. flag then tells both catch blocks
 				// whether Cleanup must undo it.
-				Interlocked.Increment(ref gs);
+				Interlocked.Increment(ref initializationCount);
 				flag = true;
 			}
 			aax(self);
@@ -617,7 +617,7 @@ internal partial class Module1
 			{
 				Cleanup(self, innerException);
 			}
-			aol(GetStringRoot((e*)self), innerException);
+			ThrowModuleLoadException(GetStringRoot((e*)self), innerException);
 		}
 		catch
 		{
@@ -625,7 +625,7 @@ internal partial class Module1
 			{
 				Cleanup(self, null);
 			}
-			aol(GetStringRoot((e*)self), null);
+			ThrowModuleLoadException(GetStringRoot((e*)self), null);
 		}
 	}
 
@@ -690,7 +690,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterAppDomainExit()
 	{
-		_atexit_m_appdomain(&abq);
+		_atexit_m_appdomain(&OnAppDomainExit);
 	}
 
 	/// <summary>
@@ -717,9 +717,9 @@ internal partial class Module1
 		if (EnsureInitialized() == flag)
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			hi = (delegate*<void>*)intPtr.ToPointer();
-			hh = hi;
-			hg = 32u;
+			__onexitbegin_m = (delegate*<void>*)intPtr.ToPointer();
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;
@@ -746,13 +746,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The slot is set to 0 before aby sees it, so aby never finds a leftover value there.
+	/// The slot is set to 0 before AssignHandleRoot sees it, so AssignHandleRoot never finds a
+	/// leftover value there.
 	/// </summary>
 	[DebuggerStepThrough]
 	internal unsafe static void ConstructHandleRoot(j* self, object value)
 	{
 		*(int*)self = 0;
-		aby(self, value);
+		AssignHandleRoot(self, value);
 	}
 
 	/// <summary>
@@ -795,12 +796,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static sbyte* LogicErrorWhat(std.logic_error* self)
 	{
-		return aoz((std.aq*)((nint)self + 12));
+		return StringCStr((std.aq*)((nint)self + 12));
 	}
 
 	internal unsafe static sbyte* RuntimeErrorWhat(std.runtime_error* self)
 	{
-		return aoz((std.aq*)((nint)self + 12));
+		return StringCStr((std.aq*)((nint)self + 12));
 	}
 
 	/// <summary>
@@ -810,7 +811,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void AttributesSetLayer(DL_Attributes* self, std.aq* layer)
 	{
-		aoy((std.aq*)self, layer);
+		AssignString((std.aq*)self, layer);
 	}
 
 	internal unsafe static void AttributesSetColor(DL_Attributes* self, int color)
@@ -825,7 +826,7 @@ internal partial class Module1
 
 	internal unsafe static void AttributesSetLineType(DL_Attributes* self, std.aq* lineType)
 	{
-		aoy((std.aq*)((nint)self + 36), lineType);
+		AssignString((std.aq*)((nint)self + 36), lineType);
 	}
 
 	/// <summary>
@@ -1331,11 +1332,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Uses the same flags rule as DeleteExtrusion, applied after ajq.
+	/// Uses the same flags rule as DeleteExtrusion, applied after DestructDxf.
 	/// </summary>
 	internal unsafe static void* DeleteDxf(DL_Dxf* self, uint flags)
 	{
-		ajq(self);
+		DestructDxf(self);
 		if ((flags & 1) != 0)
 		{
 			delete(self);
@@ -1347,7 +1348,7 @@ internal partial class Module1
 	/// Test_CreationClass's constructor: sets up the storage slot 72 bytes in, where every Creation
 	/// callback reads it, with no target until AssignStorageRoot gives it one.
 	/// </summary>
-	internal unsafe static Test_CreationClass* afb(Test_CreationClass* self)
+	internal unsafe static Test_CreationClass* ConstructCreationClass(Test_CreationClass* self)
 	{
 		ConstructStorageRoot((ch*)((nint)self + 72));
 		return self;
@@ -1777,17 +1778,17 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void DestructLayerData(DL_LayerData* self)
 	{
-		aox((std.aq*)self);
+		DestructString((std.aq*)self);
 	}
 
 	internal unsafe static void DestructBlockData(DL_BlockData* self)
 	{
-		aox((std.aq*)self);
+		DestructString((std.aq*)self);
 	}
 
 	internal unsafe static void DestructInsertData(DL_InsertData* self)
 	{
-		aox((std.aq*)self);
+		DestructString((std.aq*)self);
 	}
 
 	/// <summary>
@@ -1795,12 +1796,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void DestructHatchData(DL_HatchData* self)
 	{
-		aox((std.aq*)((nint)self + 24));
+		DestructString((std.aq*)((nint)self + 24));
 	}
 
 	internal unsafe static void DestructImageData(DL_ImageData* self)
 	{
-		aox((std.aq*)self);
+		DestructString((std.aq*)self);
 	}
 
 	/// <summary>
@@ -1884,11 +1885,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Moves self by _Off through aoa and returns the same iterator, not a copy.
+	/// Moves self by _Off through AdvanceConstIterator and returns the same iterator, not a copy.
 	/// </summary>
 	internal unsafe static std.cn* AdvanceIterator(std.cn* self, int _Off)
 	{
-		aoa((std.cs*)self, _Off);
+		AdvanceConstIterator((std.cs*)self, _Off);
 		return self;
 	}
 
@@ -1907,7 +1908,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void CloseWriter(DL_WriterA* self)
 	{
-		aqe((std.ba*)((nint)self + 24));
+		CloseFileStream((std.ba*)((nint)self + 24));
 	}
 
 	/// <summary>

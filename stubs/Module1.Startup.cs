@@ -42,17 +42,17 @@ internal partial class Module1
 
 	internal static bool ha;
 
-	internal static int gs;
+	internal static int initializationCount;
 
-	internal static uint hg;
+	internal static uint __exit_list_size;
 
-	internal static unsafe delegate*<void>* hh;
+	internal static unsafe delegate*<void>* __onexitend_m;
 
-	internal static unsafe delegate*<void>* hi;
+	internal static unsafe delegate*<void>* __onexitbegin_m;
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void aoa(std.cs* p0, int p1);
+	public unsafe static extern void AdvanceConstIterator(std.cs* p0, int p1);
 
 	// No native DLL and no native start-up state to initialize.
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -100,13 +100,13 @@ internal partial class Module1
 	}
 
 	// The exit callback that RegisterAppDomainExit registers.
-	internal static void abq()
+	internal static void OnAppDomainExit()
 	{
 		nativeInitialized = 0;
 	}
 
 	// Points the handle slot at value, freeing the handle it held.
-	internal unsafe static void aby(j* self, object value)
+	internal unsafe static void AssignHandleRoot(j* self, object value)
 	{
 		if (*(int*)self != 0)
 		{
@@ -135,7 +135,7 @@ internal partial class Module1
 
 	internal unsafe static void _exit_callback()
 	{
-		RunExitList(ref hi, ref hh);
+		RunExitList(ref __onexitbegin_m, ref __onexitend_m);
 	}
 
 	// Runs a list's callbacks, last registered first, then frees the list.

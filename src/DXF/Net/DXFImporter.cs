@@ -6,7 +6,8 @@ namespace DXF.Net
     public class DXFImporter
     {
         /// <summary>
-        /// If Module1.afb throws, the finally block deletes the allocation so it does not leak.
+        /// If Module1.ConstructCreationClass throws, the finally block deletes the allocation so it does
+        /// not leak.
         /// </summary>
         unsafe public DXFImporter()
         {
@@ -16,7 +17,7 @@ namespace DXF.Net
             try
             {
                 if (test_creationclass1 != null) {
-                    test_creationclass = Module1.afb(test_creationclass1);
+                    test_creationclass = Module1.ConstructCreationClass(test_creationclass1);
                     flag = true;
                 }
                 else {
