@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
 using DXF.Net;
-using b;
+using CrtImplementationDetails;
 
 internal partial class Module1
 {
@@ -39,7 +39,7 @@ internal partial class Module1
 	internal static uint __exit_list_size_app_domain;
 
 	[FixedAddressValueType]
-	internal static j rootHandle;
+	internal static HandleRoot rootHandle;
 
 	[FixedAddressValueType]
 	internal static unsafe delegate*<void>* __onexitbegin_app_domain;
@@ -129,39 +129,39 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern std.aq* aow(std.aq* p0);
+	public unsafe static extern std.basic_string* aow(std.basic_string* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern std.aq* aow(std.aq* p0, std.aq* p1);
+	public unsafe static extern std.basic_string* aow(std.basic_string* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern std.aq* aow(std.aq* p0, sbyte* p1);
+	public unsafe static extern std.basic_string* aow(std.basic_string* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void DestructString(std.aq* p0);
+	public unsafe static extern void DestructString(std.basic_string* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern std.aq* AssignString(std.aq* p0, std.aq* p1);
+	public unsafe static extern std.basic_string* AssignString(std.basic_string* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern sbyte* StringCStr(std.aq* p0);
+	public unsafe static extern sbyte* StringCStr(std.basic_string* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void apa(std.bl* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	public unsafe static extern void apa(std.basic_ios* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern std.bc* apb(std.bl* p0);
+	public unsafe static extern std.basic_streambuf* apb(std.basic_ios* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern std.bn* apc(std.bn* p0);
+	public unsafe static extern std.basic_ostream* apc(std.basic_ostream* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -169,11 +169,11 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int ape(std.bc* p0, sbyte p1);
+	public unsafe static extern int ape(std.basic_streambuf* p0, sbyte p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void apf(std.bc* p0);
+	public unsafe static extern void apf(std.basic_streambuf* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -181,23 +181,23 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern void aph(std.bc* p0);
+	public unsafe static extern void aph(std.basic_streambuf* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern std.bn* api(std.bl* p0);
+	public unsafe static extern std.basic_ostream* api(std.basic_ios* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void apj(std.bn* p0);
+	public unsafe static extern void apj(std.basic_ostream* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern int apk(std.bc* p0, sbyte* p1, int p2);
+	public unsafe static extern int apk(std.basic_streambuf* p0, sbyte* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern sbyte apl(std.bl* p0);
+	public unsafe static extern sbyte apl(std.basic_ios* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -267,28 +267,28 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void apt(std.ba* p0);
+	public unsafe static extern void apt(std.basic_ofstream* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern std.cn* apu(std.aq* p0, std.cn* p1);
+	public unsafe static extern std._String_iterator* apu(std.basic_string* p0, std._String_iterator* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern std.cn* apv(std.aq* p0, std.cn* p1);
+	public unsafe static extern std._String_iterator* apv(std.basic_string* p0, std._String_iterator* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern uint apw(std.aq* p0);
+	public unsafe static extern uint apw(std.basic_string* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool apx(std.aq* p0);
+	public unsafe static extern bool apx(std.basic_string* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern std.bn* apy(std.bn* p0, int p1);
+	public unsafe static extern std.basic_ostream* apy(std.basic_ostream* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -296,11 +296,11 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern std.ba* aqa(std.ba* p0, sbyte* p1, int p2, int p3, int p4);
+	public unsafe static extern std.basic_ofstream* aqa(std.basic_ofstream* p0, sbyte* p1, int p2, int p3, int p4);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern sbyte* aqb(std.aq* p0);
+	public unsafe static extern sbyte* aqb(std.basic_string* p0);
 
 	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -310,7 +310,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static extern bool aqc(std.aq* p0, sbyte* p1);
+	public unsafe static extern bool aqc(std.basic_string* p0, sbyte* p1);
 
 	[DllImport("libc", CallingConvention = CallingConvention.Cdecl, ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -383,11 +383,11 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void CloseFileStream(std.ba* p0);
+	public unsafe static extern void CloseFileStream(std.basic_ofstream* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	public unsafe static extern std.bn* aqf(std.bn* p0, std.aq* p1);
+	public unsafe static extern std.basic_ostream* aqf(std.basic_ostream* p0, std.basic_string* p1);
 
 	/// <summary>
 	/// uint.MaxValue counts as no DllMain call in progress. Any other value, including 0, counts as
@@ -497,14 +497,14 @@ internal partial class Module1
 
 	internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* self)
 	{
-		AssignStringRoot((e*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		AssignStringRoot((StringRoot*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		aaj();
 	}
 
 	[DebuggerStepThrough]
 	internal unsafe static void InitializeUninitializer(LanguageSupport* self)
 	{
-		AssignStringRoot((e*)self, "The C++ module failed to load during registration for the unload events.\n");
+		AssignStringRoot((StringRoot*)self, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterUnloadHandler(DomainUnload);
 	}
 
@@ -594,7 +594,7 @@ internal partial class Module1
 		{
 			// The message is assigned first, so a failure anywhere below is reported with this
 			// text through GetStringRoot.
-			AssignStringRoot((e*)self, "The C++ module failed to load.\n");
+			AssignStringRoot((StringRoot*)self, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -617,7 +617,7 @@ internal partial class Module1
 			{
 				Cleanup(self, innerException);
 			}
-			ThrowModuleLoadException(GetStringRoot((e*)self), innerException);
+			ThrowModuleLoadException(GetStringRoot((StringRoot*)self), innerException);
 		}
 		catch
 		{
@@ -625,19 +625,19 @@ internal partial class Module1
 			{
 				Cleanup(self, null);
 			}
-			ThrowModuleLoadException(GetStringRoot((e*)self), null);
+			ThrowModuleLoadException(GetStringRoot((StringRoot*)self), null);
 		}
 	}
 
 	internal unsafe static LanguageSupport* ConstructLanguageSupport(LanguageSupport* self)
 	{
-		ConstructStringRoot((e*)self);
+		ConstructStringRoot((StringRoot*)self);
 		return self;
 	}
 
 	internal unsafe static void DestructLanguageSupport(LanguageSupport* self)
 	{
-		DestructStringRoot((e*)self);
+		DestructStringRoot((StringRoot*)self);
 	}
 
 	/// <summary>
@@ -646,7 +646,7 @@ internal partial class Module1
 	/// run before any of them.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal unsafe static e* ConstructStringRoot(e* self)
+	internal unsafe static StringRoot* ConstructStringRoot(StringRoot* self)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(int*)self = (int)intPtr.ToPointer();
@@ -658,7 +658,7 @@ internal partial class Module1
 	/// throws InvalidOperationException, so this may run only once.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal unsafe static void DestructStringRoot(e* self)
+	internal unsafe static void DestructStringRoot(StringRoot* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -670,7 +670,7 @@ internal partial class Module1
 	/// The handle keeps target reachable until it is replaced or the handle is freed.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal unsafe static e* AssignStringRoot(e* self, string target)
+	internal unsafe static StringRoot* AssignStringRoot(StringRoot* self, string target)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -681,7 +681,7 @@ internal partial class Module1
 	/// <summary>
 	/// Returns null while nothing has been assigned since construction.
 	/// </summary>
-	internal unsafe static string GetStringRoot(e* self)
+	internal unsafe static string GetStringRoot(StringRoot* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -750,7 +750,7 @@ internal partial class Module1
 	/// leftover value there.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal unsafe static void ConstructHandleRoot(j* self, object value)
+	internal unsafe static void ConstructHandleRoot(HandleRoot* self, object value)
 	{
 		*(int*)self = 0;
 		AssignHandleRoot(self, value);
@@ -760,7 +760,7 @@ internal partial class Module1
 	/// Returns the GCHandle itself, boxed, not the object it targets. A stored 0 gives null.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal unsafe static ValueType GetHandleRootValue(j* self)
+	internal unsafe static ValueType GetHandleRootValue(HandleRoot* self)
 	{
 		uint num = (uint)(*(int*)self);
 		if (num != 0)
@@ -796,12 +796,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static sbyte* LogicErrorWhat(std.logic_error* self)
 	{
-		return StringCStr((std.aq*)((nint)self + 12));
+		return StringCStr((std.basic_string*)((nint)self + 12));
 	}
 
 	internal unsafe static sbyte* RuntimeErrorWhat(std.runtime_error* self)
 	{
-		return StringCStr((std.aq*)((nint)self + 12));
+		return StringCStr((std.basic_string*)((nint)self + 12));
 	}
 
 	/// <summary>
@@ -809,9 +809,9 @@ internal partial class Module1
 	/// type string at 36. AttributesGetColor and AttributesGetWidth read the same offsets, so
 	/// setter and getter must change together.
 	/// </summary>
-	internal unsafe static void AttributesSetLayer(DL_Attributes* self, std.aq* layer)
+	internal unsafe static void AttributesSetLayer(DL_Attributes* self, std.basic_string* layer)
 	{
-		AssignString((std.aq*)self, layer);
+		AssignString((std.basic_string*)self, layer);
 	}
 
 	internal unsafe static void AttributesSetColor(DL_Attributes* self, int color)
@@ -824,9 +824,9 @@ internal partial class Module1
 		*(int*)((nint)self + 32) = width;
 	}
 
-	internal unsafe static void AttributesSetLineType(DL_Attributes* self, std.aq* lineType)
+	internal unsafe static void AttributesSetLineType(DL_Attributes* self, std.basic_string* lineType)
 	{
-		AssignString((std.aq*)((nint)self + 36), lineType);
+		AssignString((std.basic_string*)((nint)self + 36), lineType);
 	}
 
 	/// <summary>
@@ -1350,7 +1350,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static Test_CreationClass* ConstructCreationClass(Test_CreationClass* self)
 	{
-		ConstructStorageRoot((ch*)((nint)self + 72));
+		ConstructStorageRoot((StorageRoot*)((nint)self + 72));
 		return self;
 	}
 
@@ -1359,7 +1359,7 @@ internal partial class Module1
 	/// to target a DXFStorage.
 	/// </summary>
 	[DebuggerStepThrough]
-	internal unsafe static ch* ConstructStorageRoot(ch* self)
+	internal unsafe static StorageRoot* ConstructStorageRoot(StorageRoot* self)
 	{
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
 		*(int*)self = (int)intPtr.ToPointer();
@@ -1367,7 +1367,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static void DestructStorageRoot(ch* self)
+	internal unsafe static void DestructStorageRoot(StorageRoot* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -1376,7 +1376,7 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static ch* AssignStorageRoot(ch* self, DXFStorage target)
+	internal unsafe static StorageRoot* AssignStorageRoot(StorageRoot* self, DXFStorage target)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -1388,7 +1388,7 @@ internal partial class Module1
 	/// The cast throws InvalidCastException if the handle targets anything but a DXFStorage. An
 	/// empty handle gives null.
 	/// </summary>
-	internal unsafe static DXFStorage GetStorageRoot(ch* self)
+	internal unsafe static DXFStorage GetStorageRoot(StorageRoot* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -1399,7 +1399,7 @@ internal partial class Module1
 	/// The state is the byte at offset 4, and any nonzero value counts as true.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool SentryIsOk(std.bn.sentry* self)
+	internal unsafe static bool SentryIsOk(std.basic_ostream.sentry* self)
 	{
 		return *(byte*)((nint)self + 4) != 0;
 	}
@@ -1778,17 +1778,17 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void DestructLayerData(DL_LayerData* self)
 	{
-		DestructString((std.aq*)self);
+		DestructString((std.basic_string*)self);
 	}
 
 	internal unsafe static void DestructBlockData(DL_BlockData* self)
 	{
-		DestructString((std.aq*)self);
+		DestructString((std.basic_string*)self);
 	}
 
 	internal unsafe static void DestructInsertData(DL_InsertData* self)
 	{
-		DestructString((std.aq*)self);
+		DestructString((std.basic_string*)self);
 	}
 
 	/// <summary>
@@ -1796,12 +1796,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void DestructHatchData(DL_HatchData* self)
 	{
-		DestructString((std.aq*)((nint)self + 24));
+		DestructString((std.basic_string*)((nint)self + 24));
 	}
 
 	internal unsafe static void DestructImageData(DL_ImageData* self)
 	{
-		DestructString((std.aq*)self);
+		DestructString((std.basic_string*)self);
 	}
 
 	/// <summary>
@@ -1865,7 +1865,7 @@ internal partial class Module1
 	/// The raw pointer sits 4 bytes into the iterator. CheckedBasePointer and IteratorPointer read
 	/// the same field.
 	/// </summary>
-	internal unsafe static sbyte* UncheckedPointer(std.cn* _It)
+	internal unsafe static sbyte* UncheckedPointer(std._String_iterator* _It)
 	{
 		return (sbyte*)(*(int*)((nint)_It + 4));
 	}
@@ -1873,12 +1873,12 @@ internal partial class Module1
 	/// <summary>
 	/// Returns self unchanged; first and second are never read.
 	/// </summary>
-	internal unsafe static std.random_access_iterator_tag* IteratorCategory(std.random_access_iterator_tag* self, std.cn* first, std.cn* second)
+	internal unsafe static std.random_access_iterator_tag* IteratorCategory(std.random_access_iterator_tag* self, std._String_iterator* first, std._String_iterator* second)
 	{
 		return self;
 	}
 
-	internal unsafe static std._Range_checked_iterator_tag RangeCheckTag(std.cn* self)
+	internal unsafe static std._Range_checked_iterator_tag RangeCheckTag(std._String_iterator* self)
 	{
 		std._Range_checked_iterator_tag result = default(std._Range_checked_iterator_tag);
 		return result;
@@ -1887,18 +1887,18 @@ internal partial class Module1
 	/// <summary>
 	/// Moves self by _Off through AdvanceConstIterator and returns the same iterator, not a copy.
 	/// </summary>
-	internal unsafe static std.cn* AdvanceIterator(std.cn* self, int _Off)
+	internal unsafe static std._String_iterator* AdvanceIterator(std._String_iterator* self, int _Off)
 	{
-		AdvanceConstIterator((std.cs*)self, _Off);
+		AdvanceConstIterator((std._String_const_iterator*)self, _Off);
 		return self;
 	}
 
-	internal unsafe static sbyte* CheckedBasePointer(std.cn* _It, std._Different_checked_iterator_base_type_tag tag)
+	internal unsafe static sbyte* CheckedBasePointer(std._String_iterator* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
 		return (sbyte*)(*(int*)((nint)_It + 4));
 	}
 
-	internal unsafe static sbyte* IteratorPointer(std.cn* self)
+	internal unsafe static sbyte* IteratorPointer(std._String_iterator* self)
 	{
 		return (sbyte*)(*(int*)((nint)self + 4));
 	}
@@ -1908,7 +1908,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void CloseWriter(DL_WriterA* self)
 	{
-		CloseFileStream((std.ba*)((nint)self + 24));
+		CloseFileStream((std.basic_ofstream*)((nint)self + 24));
 	}
 
 	/// <summary>

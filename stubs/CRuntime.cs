@@ -8,13 +8,13 @@ internal struct _EXCEPTION_POINTERS { }
 
 // Handle slots: each holds a GCHandle's value in its first 4 bytes (see Module1's *Root methods).
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct e { }
+internal struct StringRoot { }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ch { }
+internal struct StorageRoot { }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct j { }
+internal struct HandleRoot { }
 
 internal enum __enative_startup_state
 {

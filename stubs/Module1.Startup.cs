@@ -5,9 +5,9 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
-using b;
+using CrtImplementationDetails;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	internal static class Progress
 	{
@@ -52,7 +52,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	public unsafe static extern void AdvanceConstIterator(std.cs* p0, int p1);
+	public unsafe static extern void AdvanceConstIterator(std._String_const_iterator* p0, int p1);
 
 	// No native DLL and no native start-up state to initialize.
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -106,7 +106,7 @@ internal partial class Module1
 	}
 
 	// Points the handle slot at value, freeing the handle it held.
-	internal unsafe static void AssignHandleRoot(j* self, object value)
+	internal unsafe static void AssignHandleRoot(HandleRoot* self, object value)
 	{
 		if (*(int*)self != 0)
 		{

@@ -3,20 +3,20 @@
 // have no library to bind to here, so each is an empty struct.
 namespace std
 {
-	internal struct aq { }
+	internal struct basic_string { }
 	internal struct ios_base { }
-	internal struct bl { }
-	internal struct bc { }
-	internal struct bn
+	internal struct basic_ios { }
+	internal struct basic_streambuf { }
+	internal struct basic_ostream
 	{
 		internal struct sentry { }
 	}
 	internal struct ci { }
 	internal struct ck { }
-	internal struct cn { }
-	internal struct cs { }
+	internal struct _String_iterator { }
+	internal struct _String_const_iterator { }
 	internal struct ay { }
-	internal struct ba { }
+	internal struct basic_ofstream { }
 	internal struct exception { }
 	internal struct logic_error { }
 	internal struct runtime_error { }

@@ -40,7 +40,7 @@ namespace DXF.Net
         /// </summary>
         unsafe public bool Import(string fileName, DXFStorage storage)
         {
-            Module1.AssignStorageRoot((ch*)((nint)m_Test_CreationClass + 72), storage);
+            Module1.AssignStorageRoot((StorageRoot*)((nint)m_Test_CreationClass + 72), storage);
             DL_Dxf* dxf = Module1.ConstructDxf((DL_Dxf*)Module1.@new((uint)sizeof(DL_Dxf)));
             IntPtr file = Marshal.StringToHGlobalAnsi(fileName);
             try {
@@ -49,7 +49,7 @@ namespace DXF.Net
             finally {
                 Marshal.FreeHGlobal(file);
                 Module1.DeleteDxf(dxf, 1);
-                Module1.AssignStorageRoot((ch*)((nint)m_Test_CreationClass + 72), null);
+                Module1.AssignStorageRoot((StorageRoot*)((nint)m_Test_CreationClass + 72), null);
             }
         }
 
