@@ -541,9 +541,9 @@ internal partial class Module1
 		{
 			// The same zero rule as in Cleanup: only the caller whose decrement reaches zero goes
 			// on to aba.
-			bool flag = Interlocked.Decrement(ref initializationCount) == 0;
+			bool reachedZero = Interlocked.Decrement(ref initializationCount) == 0;
 			_app_exit_callback();
-			if (flag)
+			if (reachedZero)
 			{
 				aba();
 			}
@@ -563,9 +563,9 @@ internal partial class Module1
 		{
 			// The result is taken from the atomic decrement itself, so among concurrent callers
 			// only one can see zero. aba therefore runs once for each drop to zero.
-			bool flag = Interlocked.Decrement(ref initializationCount) == 0;
+			bool reachedZero = Interlocked.Decrement(ref initializationCount) == 0;
 			UninitializeAppDomain();
-			if (flag)
+			if (reachedZero)
 			{
 				aba();
 			}
@@ -588,7 +588,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	internal unsafe static void Initialize(LanguageSupport* self)
 	{
-		bool flag = false;
+		bool counted = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
@@ -602,10 +602,10 @@ internal partial class Module1
 			finally
 			{
 				// The increment sits in the finally block of a constrained region, so a thread
-				// abort cannot land between it and flag = true. flag then tells both catch blocks
-				// whether Cleanup must undo it.
+				// abort cannot land between it and counted = true. counted then tells both catch
+				// blocks whether Cleanup must undo it.
 				Interlocked.Increment(ref initializationCount);
-				flag = true;
+				counted = true;
 			}
 			aax(self);
 		}
@@ -613,7 +613,7 @@ internal partial class Module1
 		{
 			// Cleanup decrements the same counter. Calling it without the matching increment would
 			// leave the count one too low.
-			if (flag)
+			if (counted)
 			{
 				Cleanup(self, innerException);
 			}
@@ -621,7 +621,7 @@ internal partial class Module1
 		}
 		catch
 		{
-			if (flag)
+			if (counted)
 			{
 				Cleanup(self, null);
 			}
@@ -661,8 +661,8 @@ internal partial class Module1
 	internal unsafe static void DestructStringRoot(StringRoot* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		gCHandle.Free();
+		GCHandle handle = (GCHandle)intPtr;
+		handle.Free();
 		*(int*)self = 0;
 	}
 
@@ -673,8 +673,8 @@ internal partial class Module1
 	internal unsafe static StringRoot* AssignStringRoot(StringRoot* self, string target)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		gCHandle.Target = target;
+		GCHandle handle = (GCHandle)intPtr;
+		handle.Target = target;
 		return self;
 	}
 
@@ -684,8 +684,8 @@ internal partial class Module1
 	internal unsafe static string GetStringRoot(StringRoot* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		return (string)gCHandle.Target;
+		GCHandle handle = (GCHandle)intPtr;
+		return (string)handle.Target;
 	}
 
 	internal unsafe static void RegisterAppDomainExit()
@@ -711,13 +711,11 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
 		// When EnsureInitialized fails, nothing is allocated and the result stays 0.
-		if (EnsureInitialized() == flag)
+		if (EnsureInitialized())
 		{
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_m = (delegate*<void>*)intPtr.ToPointer();
+			__onexitbegin_m = (delegate*<void>*)Marshal.AllocHGlobal(128);
 			__onexitend_m = __onexitbegin_m;
 			__exit_list_size = 32u;
 			result = 1;
@@ -732,13 +730,11 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (EnsureInitialized() == flag)
+		if (EnsureInitialized())
 		{
 			// 128 bytes give 32 slots at 4 bytes per function pointer. Begin and end start equal,
 			// which stands for an empty list.
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)intPtr.ToPointer();
+			__onexitbegin_app_domain = (delegate*<void>*)Marshal.AllocHGlobal(128);
 			__onexitend_app_domain = __onexitbegin_app_domain;
 			__exit_list_size_app_domain = 32u;
 		}
@@ -762,10 +758,10 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static ValueType GetHandleRootValue(HandleRoot* self)
 	{
-		uint num = (uint)(*(int*)self);
-		if (num != 0)
+		uint slot = (uint)(*(int*)self);
+		if (slot != 0)
 		{
-			IntPtr value = new IntPtr(num);
+			IntPtr value = new IntPtr(slot);
 			return (ValueType)GCHandle.FromIntPtr(value);
 		}
 		return null;
@@ -836,11 +832,11 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static DL_Extrusion* ConstructExtrusion(DL_Extrusion* self)
 	{
-		void* ptr = malloc(24u);
-		*(nint*)self = (nint)ptr;
-		*(double*)ptr = 0;
-		*(double*)((nint)ptr + 8) = 0;
-		*(double*)((nint)ptr + 16) = 1;
+		void* block = malloc(24u);
+		*(nint*)self = (nint)block;
+		*(double*)block = 0;
+		*(double*)((nint)block + 8) = 0;
+		*(double*)((nint)block + 16) = 1;
 		*(double*)((nint)self + 8) = 0;
 		return self;
 	}
@@ -1047,288 +1043,288 @@ internal partial class Module1
 		// All Creation callbacks read this same offset, so the handle's place in
 		// Test_CreationClass must not move.
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addLayer(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addLayer(data);
 	}
 
 	internal unsafe static void CreationAddBlock(Test_CreationClass* self, DL_BlockData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addBlock(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addBlock(data);
 	}
 
 	internal unsafe static void CreationEndBlock(Test_CreationClass* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).endBlock();
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).endBlock();
 	}
 
 	internal unsafe static void CreationAddPoint(Test_CreationClass* self, DL_PointData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addPoint(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addPoint(data);
 	}
 
 	internal unsafe static void CreationAddLine(Test_CreationClass* self, DL_LineData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addLine(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addLine(data);
 	}
 
 	internal unsafe static void CreationAddArc(Test_CreationClass* self, DL_ArcData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addArc(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addArc(data);
 	}
 
 	internal unsafe static void CreationAddCircle(Test_CreationClass* self, DL_CircleData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addCircle(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addCircle(data);
 	}
 
 	internal unsafe static void CreationAddEllipse(Test_CreationClass* self, DL_EllipseData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addEllipse(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addEllipse(data);
 	}
 
 	internal unsafe static void CreationAddPolyline(Test_CreationClass* self, DL_PolylineData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addPolyline(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addPolyline(data);
 	}
 
 	internal unsafe static void CreationAddVertex(Test_CreationClass* self, DL_VertexData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addVertex(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addVertex(data);
 	}
 
 	internal unsafe static void CreationAddSpline(Test_CreationClass* self, DL_SplineData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addSpline(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addSpline(data);
 	}
 
 	internal unsafe static void CreationAddControlPoint(Test_CreationClass* self, DL_ControlPointData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addControlPoint(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addControlPoint(data);
 	}
 
 	internal unsafe static void CreationAddKnot(Test_CreationClass* self, DL_KnotData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addKnot(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addKnot(data);
 	}
 
 	internal unsafe static void CreationAddInsert(Test_CreationClass* self, DL_InsertData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addInsert(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addInsert(data);
 	}
 
 	internal unsafe static void CreationAddMText(Test_CreationClass* self, DL_MTextData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addMText(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addMText(data);
 	}
 
 	internal unsafe static void CreationAddMTextChunk(Test_CreationClass* self, sbyte* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addMTextChunk(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addMTextChunk(data);
 	}
 
 	internal unsafe static void CreationAddText(Test_CreationClass* self, DL_TextData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addText(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addText(data);
 	}
 
 	internal unsafe static void CreationAddDimAlign(Test_CreationClass* self, DL_DimensionData* data, DL_DimAlignedData* edata)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addDimAlign(data, edata);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addDimAlign(data, edata);
 	}
 
 	internal unsafe static void CreationAddDimLinear(Test_CreationClass* self, DL_DimensionData* data, DL_DimLinearData* edata)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addDimLinear(data, edata);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addDimLinear(data, edata);
 	}
 
 	internal unsafe static void CreationAddDimRadial(Test_CreationClass* self, DL_DimensionData* data, DL_DimRadialData* edata)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addDimRadial(data, edata);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addDimRadial(data, edata);
 	}
 
 	internal unsafe static void CreationAddDimDiametric(Test_CreationClass* self, DL_DimensionData* data, DL_DimDiametricData* edata)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addDimDiametric(data, edata);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addDimDiametric(data, edata);
 	}
 
 	internal unsafe static void CreationAddDimAngular(Test_CreationClass* self, DL_DimensionData* data, DL_DimAngularData* edata)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addDimAngular(data, edata);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addDimAngular(data, edata);
 	}
 
 	internal unsafe static void CreationAddDimAngular3P(Test_CreationClass* self, DL_DimensionData* data, DL_DimAngular3PData* edata)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addDimAngular3P(data, edata);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addDimAngular3P(data, edata);
 	}
 
 	internal unsafe static void CreationAddDimOrdinate(Test_CreationClass* self, DL_DimensionData* data, DL_DimOrdinateData* edata)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addDimOrdinate(data, edata);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addDimOrdinate(data, edata);
 	}
 
 	internal unsafe static void CreationAddLeader(Test_CreationClass* self, DL_LeaderData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addLeader(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addLeader(data);
 	}
 
 	internal unsafe static void CreationAddLeaderVertex(Test_CreationClass* self, DL_LeaderVertexData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addLeaderVertex(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addLeaderVertex(data);
 	}
 
 	internal unsafe static void CreationAddHatch(Test_CreationClass* self, DL_HatchData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addHatch(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addHatch(data);
 	}
 
 	internal unsafe static void CreationAddTrace(Test_CreationClass* self, DL_TraceData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addTrace(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addTrace(data);
 	}
 
 	internal unsafe static void CreationAdd3dFace(Test_CreationClass* self, DL_TraceData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).add3dFace(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).add3dFace(data);
 	}
 
 	internal unsafe static void CreationAddSolid(Test_CreationClass* self, DL_TraceData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addSolid(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addSolid(data);
 	}
 
 	internal unsafe static void CreationAddImage(Test_CreationClass* self, DL_ImageData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addImage(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addImage(data);
 	}
 
 	internal unsafe static void CreationLinkImage(Test_CreationClass* self, DL_ImageDefData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).linkImage(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).linkImage(data);
 	}
 
 	internal unsafe static void CreationAddHatchLoop(Test_CreationClass* self, DL_HatchLoopData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addHatchLoop(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addHatchLoop(data);
 	}
 
 	internal unsafe static void CreationAddHatchEdge(Test_CreationClass* self, DL_HatchEdgeData* data)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addHatchEdge(data);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addHatchEdge(data);
 	}
 
 	internal unsafe static void CreationEndEntity(Test_CreationClass* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).endEntity();
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).endEntity();
 	}
 
 	internal unsafe static void CreationAddComment(Test_CreationClass* self, sbyte* comment)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).addComment(comment);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).addComment(comment);
 	}
 
 	internal unsafe static void CreationSetVariableVector(Test_CreationClass* self, sbyte* key, double v1, double v2, double v3, int code)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).setVariableVector(key, v1, v2, v3, code);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).setVariableVector(key, v1, v2, v3, code);
 	}
 
 	internal unsafe static void CreationSetVariableString(Test_CreationClass* self, sbyte* key, sbyte* value, int code)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).setVariableString(key, value, code);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).setVariableString(key, value, code);
 	}
 
 	internal unsafe static void CreationSetVariableInt(Test_CreationClass* self, sbyte* key, int value, int code)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).setVariableInt(key, value, code);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).setVariableInt(key, value, code);
 	}
 
 	internal unsafe static void CreationSetVariableDouble(Test_CreationClass* self, sbyte* key, double value, int code)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).setVariableDouble(key, value, code);
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).setVariableDouble(key, value, code);
 	}
 
 	internal unsafe static void CreationEndSequence(Test_CreationClass* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)((nint)self + 72));
-		GCHandle gCHandle = (GCHandle)intPtr;
-		((DXFStorage)gCHandle.Target).endSequence();
+		GCHandle handle = (GCHandle)intPtr;
+		((DXFStorage)handle.Target).endSequence();
 	}
 
 	/// <summary>
@@ -1370,8 +1366,8 @@ internal partial class Module1
 	internal unsafe static void DestructStorageRoot(StorageRoot* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		gCHandle.Free();
+		GCHandle handle = (GCHandle)intPtr;
+		handle.Free();
 		*(int*)self = 0;
 	}
 
@@ -1379,8 +1375,8 @@ internal partial class Module1
 	internal unsafe static StorageRoot* AssignStorageRoot(StorageRoot* self, DXFStorage target)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		gCHandle.Target = target;
+		GCHandle handle = (GCHandle)intPtr;
+		handle.Target = target;
 		return self;
 	}
 
@@ -1391,8 +1387,8 @@ internal partial class Module1
 	internal unsafe static DXFStorage GetStorageRoot(StorageRoot* self)
 	{
 		IntPtr intPtr = new IntPtr(*(int*)self);
-		GCHandle gCHandle = (GCHandle)intPtr;
-		return (DXFStorage)gCHandle.Target;
+		GCHandle handle = (GCHandle)intPtr;
+		return (DXFStorage)handle.Target;
 	}
 
 	/// <summary>
@@ -1689,59 +1685,56 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint NextWriterHandle(DL_Writer* self)
 	{
-		uint num = (uint)(*(int*)((nint)self + 4));
-		uint result = num;
-		*(int*)((nint)self + 4) = (int)num + 1;
-		return result;
+		uint handle = (uint)(*(int*)((nint)self + 4));
+		*(int*)((nint)self + 4) = (int)handle + 1;
+		return handle;
 	}
 
 	/// <summary>
 	/// Parses a double from a native string and returns def when value is null or its first byte is
-	/// 0. When code 44 occurs anywhere, atof reads a private copy in which every 44 has become 46.
-	/// The caller's buffer is never changed.
+	/// 0. When a comma occurs anywhere, atof reads a private copy in which every comma has become a
+	/// point. The caller's buffer is never changed.
 	/// </summary>
 	internal unsafe static double ToReal(sbyte* value, double def)
 	{
 		if (value != null && *value != 0)
 		{
-			double result;
-			if (strchr(value, 44) != null)
+			if (strchr(value, ',') != null)
 			{
-				sbyte* ptr = value;
+				sbyte* end = value;
 				if (*value != 0)
 				{
 					do
 					{
-						ptr = ptr + 1;
+						end = end + 1;
 					}
-					while (*ptr != 0);
+					while (*end != 0);
 				}
 				// The size counts the terminator as well: a string with 4 bytes before its
 				// terminator asks for 5.
-				sbyte* ptr2 = (sbyte*)malloc((uint)(int)((nint)ptr - (nint)value + 1));
-				sbyte* ptr3 = value;
-				// num is the distance from value to the new buffer, so ptr3[num] writes the byte
-				// at the same index in the copy.
-				nint num = (nint)ptr2 - (nint)value;
-				sbyte b;
-				// The terminator is copied too, because the loop tests b only after storing it.
+				sbyte* copy = (sbyte*)malloc((uint)(end - value + 1));
+				sbyte* source = value;
+				// offset is the distance from value to the new buffer, so source[offset] writes the
+				// byte at the same index in the copy.
+				nint offset = (nint)copy - (nint)value;
+				sbyte c;
+				// The terminator is copied too, because the loop tests c only after storing it.
 				do
 				{
-					b = *ptr3;
-					ptr3[num] = b;
-					ptr3 = ptr3 + 1;
+					c = *source;
+					source[offset] = c;
+					source = source + 1;
 				}
-				while (b != 0);
+				while (c != 0);
 				// This must run on the copy and not on value, since ReplaceChar writes in place.
-				ReplaceChar(ptr2, 44, 46);
-				result = atof(ptr2);
+				ReplaceChar(copy, (sbyte)',', (sbyte)'.');
+				double result = atof(copy);
 				// The copy goes to free right after atof has read it and is not touched again.
-				free(ptr2);
+				free(copy);
 				return result;
 			}
-			// Without code 44 the text goes to atof as it is, with no allocation.
-			result = atof(value);
-			return result;
+			// Without a comma the text goes to atof as it is, with no allocation.
+			return atof(value);
 		}
 		return def;
 	}
@@ -1753,8 +1746,7 @@ internal partial class Module1
 	{
 		if (value != null && *value != 0)
 		{
-			int result = atoi(value);
-			return result;
+			return atoi(value);
 		}
 		return def;
 	}
@@ -1767,8 +1759,7 @@ internal partial class Module1
 	{
 		if (value != null && *value != 0)
 		{
-			sbyte* result = value;
-			return result;
+			return value;
 		}
 		return def;
 	}
@@ -1806,17 +1797,16 @@ internal partial class Module1
 
 	/// <summary>
 	/// Every path returns atoi(s). ok, when not null, only reports whether s held nothing but
-	/// digits and at most one '.'. For "12.5" ok stays 1 and the result is 12. For "1.2.3" or "-5"
-	/// ok becomes 0, while atoi still gives 1 and -5.
+	/// digits and at most one '.'. For "12.5" ok stays true and the result is 12. For "1.2.3" or
+	/// "-5" ok becomes false, while atoi still gives 1 and -5.
 	/// </summary>
 	internal unsafe static int StringToInt(DL_Dxf* self, sbyte* s, bool* ok)
 	{
-		bool flag = true;
 		// With ok null there is no scan at all, and s goes straight to atoi.
 		if (ok != null)
 		{
-			*(sbyte*)ok = 1;
-			bool flag2 = false;
+			*ok = true;
+			bool seenPoint = false;
 			sbyte* ptr = s;
 			char c;
 			while (true)
@@ -1828,31 +1818,30 @@ internal partial class Module1
 				}
 				if (c == '.')
 				{
-					// flag is always true here, so this test asks whether a '.' was already seen.
 					// A second '.' clears ok.
-					if (flag2 == flag)
+					if (seenPoint)
 					{
-						*(sbyte*)ok = 0;
+						*ok = false;
 					}
 					else
 					{
-						flag2 = true;
+						seenPoint = true;
 					}
 				}
 				else if (c < '0' || c > '9')
 				{
-					*(sbyte*)ok = 0;
+					*ok = false;
 				}
 				ptr = ptr + 1;
 				// The end test comes before the ok test, so a bad last character still clears ok
 				// before the loop ends.
-				if (!(*ptr != 0))
+				if (*ptr == 0)
 				{
 					break;
 				}
 				// The scan stops at the first bad character. atoi then reads s again from its
 				// start, not from ptr.
-				if (!(*(byte*)ok == 1))
+				if (!*ok)
 				{
 					return atoi(s);
 				}
@@ -1880,8 +1869,7 @@ internal partial class Module1
 
 	internal unsafe static std._Range_checked_iterator_tag RangeCheckTag(std._String_iterator* self)
 	{
-		std._Range_checked_iterator_tag result = default(std._Range_checked_iterator_tag);
-		return result;
+		return default;
 	}
 
 	/// <summary>
@@ -1916,33 +1904,33 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ReplaceChar(sbyte* str, sbyte src, sbyte dest)
 	{
-		uint num = 0u;
-		sbyte* ptr;
-		uint num2;
+		uint i = 0u;
+		sbyte* end;
+		uint length;
 		do
 		{
 			// The length is measured again on every pass. If dest is 0, the first replacement
 			// becomes the new end and the loop stops there.
-			ptr = str;
+			end = str;
 			if (*str != 0)
 			{
 				do
 				{
-					ptr = ptr + 1;
+					end = end + 1;
 				}
-				while (*ptr != 0);
+				while (*end != 0);
 			}
-			num2 = (uint)(int)((nint)ptr - (nint)str);
+			length = (uint)(end - str);
 			// A string whose first byte is 0 ends the loop before any byte is compared.
-			if (num >= num2)
+			if (i >= length)
 			{
 				break;
 			}
-			if (*(sbyte*)((nint)str + ((nint)num << 0)) == src)
+			if (str[i] == src)
 			{
-				*(sbyte*)((nint)str + ((nint)num << 0)) = dest;
+				str[i] = dest;
 			}
-			num += 1;
+			i += 1;
 		}
 		while (true);
 	}

@@ -13,7 +13,7 @@ namespace DXF.Net {
             // Any nonzero native value becomes true (X type), and only zero becomes false (Y
             // type). This means the flag holds whatever nonzero value the parser stores, not just
             // one exact bit pattern.
-            xtype = (edata->xtype != 0 ? true : false);
+            xtype = edata->xtype != 0;
         }
 
         /// <summary>

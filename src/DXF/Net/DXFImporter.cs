@@ -6,32 +6,32 @@ namespace DXF.Net
     public class DXFImporter
     {
         /// <summary>
-        /// If Module1.ConstructCreationClass throws, the finally block deletes the allocation so it does
-        /// not leak.
+        /// If Module1.ConstructCreationClass throws, the finally block deletes the allocation so it
+        /// does not leak.
         /// </summary>
         unsafe public DXFImporter()
         {
-            Test_CreationClass* test_creationclass1 = (Test_CreationClass*)Module1.@new(0x4Cu);
-            Test_CreationClass* test_creationclass;
-            bool flag = false;
+            Test_CreationClass* allocation = (Test_CreationClass*)Module1.@new(0x4Cu);
+            Test_CreationClass* creation;
+            bool constructed = false;
             try
             {
-                if (test_creationclass1 != null) {
-                    test_creationclass = Module1.ConstructCreationClass(test_creationclass1);
-                    flag = true;
+                if (allocation != null) {
+                    creation = Module1.ConstructCreationClass(allocation);
+                    constructed = true;
                 }
                 else {
-                    test_creationclass = null;
-                    flag = true;
+                    creation = null;
+                    constructed = true;
                 }
             }
             finally {
-                if (!flag) {
-                    Module1.delete((void*)test_creationclass1);
+                if (!constructed) {
+                    Module1.delete(allocation);
                 }
             }
             // From here the field owns the native object. This class never frees it.
-            m_Test_CreationClass = test_creationclass;
+            m_Test_CreationClass = creation;
         }
 
         /// <summary>
