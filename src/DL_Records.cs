@@ -1,6 +1,6 @@
 // The native records that the reader builds and the Creation callbacks hand to DXFStorage. Their
-// layout must agree with Module1's Construct*Data and Destruct*Data offsets and with the DXFDim*Data
-// constructors. A string is a C string that lives only for the callback.
+// layout must agree with Module1's Construct*Data and Destruct*Data offsets. A string is a C string
+// that lives only for the callback.
 
 public unsafe struct DL_LayerData
 {

@@ -2,18 +2,14 @@ namespace DXF.Net
 {
     public class DXFDimAlignedData : DXFDimensionData
     {
-        /// <summary>
-        /// Copies the first six doubles of the native aligned data in order, so that struct must
-        /// begin with them contiguously.
-        /// </summary>
         unsafe internal DXFDimAlignedData(DL_DimensionData * data, DL_DimAlignedData * edata) : base(data)
         {
-            epx1 = *((double*)edata);
-            epy1 = *((double*)edata + 1);
-            epz1 = *((double*)edata + 2);
-            epx2 = *((double*)edata + 3);
-            epy2 = *((double*)edata + 4);
-            epz2 = *((double*)edata + 5);
+            epx1 = edata->epx1;
+            epy1 = edata->epy1;
+            epz1 = edata->epz1;
+            epx2 = edata->epx2;
+            epy2 = edata->epy2;
+            epz2 = edata->epz2;
         }
 
         public double epx1;

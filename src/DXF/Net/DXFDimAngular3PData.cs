@@ -2,23 +2,19 @@ namespace DXF.Net
 {
     public class DXFDimAngular3PData : DXFDimensionData
     {
-        /// <summary>
-        /// Reads nine consecutive doubles, three x, y, z points (72 bytes), from the native data.
-        /// Its layout must match this order.
-        /// </summary>
         unsafe internal DXFDimAngular3PData(DL_DimensionData * data, DL_DimAngular3PData * edata)
             : base(data)
         {
 
-            dpx1 = *((double*)edata);
-            dpy1 = *((double*)edata + 1);
-            dpz1 = *((double*)edata + 2);
-            dpx2 = *((double*)edata + 3);
-            dpy2 = *((double*)edata + 4);
-            dpz2 = *((double*)edata + 5);
-            dpx3 = *((double*)edata + 6);
-            dpy3 = *((double*)edata + 7);
-            dpz3 = *((double*)edata + 8);
+            dpx1 = edata->dpx1;
+            dpy1 = edata->dpy1;
+            dpz1 = edata->dpz1;
+            dpx2 = edata->dpx2;
+            dpy2 = edata->dpy2;
+            dpz2 = edata->dpz2;
+            dpx3 = edata->dpx3;
+            dpy3 = edata->dpy3;
+            dpz3 = edata->dpz3;
         }
 
         public double dpx1;

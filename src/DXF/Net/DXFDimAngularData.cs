@@ -2,25 +2,21 @@ namespace DXF.Net
 {
     public class DXFDimAngularData : DXFDimensionData
     {
-        /// <summary>
-        /// Reads twelve consecutive doubles, four x, y, z points, which is 96 bytes in this order.
-        /// </summary>
         unsafe internal DXFDimAngularData(DL_DimensionData * data, DL_DimAngularData * edata)
             : base(data)
         {
-            // Point n starts at offset 3 × (n − 1), so point 4 begins at offset 9.
-            dpx1 = *((double*)edata);
-            dpy1 = *((double*)edata + 1);
-            dpz1 = *((double*)edata + 2);
-            dpx2 = *((double*)edata + 3);
-            dpy2 = *((double*)edata + 4);
-            dpz2 = *((double*)edata + 5);
-            dpx3 = *((double*)edata + 6);
-            dpy3 = *((double*)edata + 7);
-            dpz3 = *((double*)edata + 8);
-            dpx4 = *((double*)edata + 9);
-            dpy4 = *((double*)edata + 10);
-            dpz4 = *((double*)edata + 11);
+            dpx1 = edata->dpx1;
+            dpy1 = edata->dpy1;
+            dpz1 = edata->dpz1;
+            dpx2 = edata->dpx2;
+            dpy2 = edata->dpy2;
+            dpz2 = edata->dpz2;
+            dpx3 = edata->dpx3;
+            dpy3 = edata->dpy3;
+            dpz3 = edata->dpz3;
+            dpx4 = edata->dpx4;
+            dpy4 = edata->dpy4;
+            dpz4 = edata->dpz4;
         }
 
         public double dpx1;

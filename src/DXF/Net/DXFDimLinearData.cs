@@ -2,20 +2,16 @@ namespace DXF.Net
 {
     public class DXFDimLinearData : DXFDimensionData
     {
-        /// <summary>
-        /// Reads eight consecutive doubles (64 bytes) from the native linear data, so its layout
-        /// must match this order.
-        /// </summary>
         unsafe internal DXFDimLinearData(DL_DimensionData * data, DL_DimLinearData * edata) : base(data)
         {
-            dpx1 = *((double*)edata);
-            dpy1 = *((double*)edata + 1);
-            dpz1 = *((double*)edata + 2);
-            dpx2 = *((double*)edata + 3);
-            dpy2 = *((double*)edata + 4);
-            dpz2 = *((double*)edata + 5);
-            angle = *((double*)edata + 6);
-            oblique = *((double*)edata + 7);
+            dpx1 = edata->dpx1;
+            dpy1 = edata->dpy1;
+            dpz1 = edata->dpz1;
+            dpx2 = edata->dpx2;
+            dpy2 = edata->dpy2;
+            dpz2 = edata->dpz2;
+            angle = edata->angle;
+            oblique = edata->oblique;
         }
 
         public double dpx1;

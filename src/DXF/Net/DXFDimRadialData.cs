@@ -5,10 +5,10 @@ namespace DXF.Net
         unsafe internal DXFDimRadialData(DL_DimensionData * data, DL_DimRadialData * edata)
             : base(data)
         {
-            dpx = *((double*)edata);
-            dpy = *((double*)edata + 1);
-            dpz = *((double*)edata + 2);
-            leader = *((double*)edata + 3);
+            dpx = edata->dpx;
+            dpy = edata->dpy;
+            dpz = edata->dpz;
+            leader = edata->leader;
         }
 
         /// <summary>
