@@ -31,7 +31,7 @@ namespace DXF.Net
         /// Callbacks with empty bodies drop their data. A subclass overrides them to keep blocks,
         /// ellipses, splines, text, hatches or images.
         /// </summary>
-        unsafe public virtual void addBlock(DL_BlockData* h)
+        unsafe public virtual void addBlock(DL_BlockData* data)
         {
         }
 
@@ -59,7 +59,7 @@ namespace DXF.Net
             Items.Add(new DXFCircleData(data));
         }
 
-        unsafe public virtual void addEllipse(DL_EllipseData* h)
+        unsafe public virtual void addEllipse(DL_EllipseData* data)
         {
         }
 
@@ -73,111 +73,111 @@ namespace DXF.Net
             Items.Add(new DXFVertexData(data));
         }
 
-        unsafe public virtual void addSpline(DL_SplineData* h)
+        unsafe public virtual void addSpline(DL_SplineData* data)
         {
         }
 
-        unsafe public virtual void addControlPoint(DL_ControlPointData* h)
+        unsafe public virtual void addControlPoint(DL_ControlPointData* data)
         {
         }
 
-        unsafe public virtual void addKnot(DL_KnotData* h)
+        unsafe public virtual void addKnot(DL_KnotData* data)
         {
         }
 
-        unsafe public virtual void addInsert(DL_InsertData* h)
+        unsafe public virtual void addInsert(DL_InsertData* data)
         {
         }
 
-        unsafe public virtual void addMText(DL_MTextData* h)
+        unsafe public virtual void addMText(DL_MTextData* data)
         {
         }
 
-        unsafe public virtual void addMTextChunk(SByte* h)
+        unsafe public virtual void addMTextChunk(SByte* data)
         {
         }
 
-        unsafe public virtual void addText(DL_TextData* h)
+        unsafe public virtual void addText(DL_TextData* data)
         {
         }
 
-        unsafe public virtual void addDimAlign(DL_DimensionData* h, DL_DimAlignedData* m)
+        unsafe public virtual void addDimAlign(DL_DimensionData* data, DL_DimAlignedData* edata)
         {
-            Items.Add(new DXFDimAlignedData(h, m));
+            Items.Add(new DXFDimAlignedData(data, edata));
         }
 
-        unsafe public virtual void addDimLinear(DL_DimensionData* h, DL_DimLinearData* m)
+        unsafe public virtual void addDimLinear(DL_DimensionData* data, DL_DimLinearData* edata)
         {
-            Items.Add(new DXFDimLinearData(h, m));
+            Items.Add(new DXFDimLinearData(data, edata));
         }
 
-        unsafe public virtual void addDimRadial(DL_DimensionData* h, DL_DimRadialData* m)
+        unsafe public virtual void addDimRadial(DL_DimensionData* data, DL_DimRadialData* edata)
         {
-            Items.Add(new DXFDimRadialData(h, m));
+            Items.Add(new DXFDimRadialData(data, edata));
         }
 
-        unsafe public virtual void addDimDiametric(DL_DimensionData* h, DL_DimDiametricData* m)
+        unsafe public virtual void addDimDiametric(DL_DimensionData* data, DL_DimDiametricData* edata)
         {
-            Items.Add(new DXFDimDiametricData(h, m));
+            Items.Add(new DXFDimDiametricData(data, edata));
         }
 
-        unsafe public virtual void addDimAngular(DL_DimensionData* h, DL_DimAngularData* m)
+        unsafe public virtual void addDimAngular(DL_DimensionData* data, DL_DimAngularData* edata)
         {
-            Items.Add(new DXFDimAngularData(h, m));
+            Items.Add(new DXFDimAngularData(data, edata));
         }
 
-        unsafe public virtual void addDimAngular3P(DL_DimensionData* h, DL_DimAngular3PData* m)
+        unsafe public virtual void addDimAngular3P(DL_DimensionData* data, DL_DimAngular3PData* edata)
         {
-            Items.Add(new DXFDimAngular3PData(h, m));
+            Items.Add(new DXFDimAngular3PData(data, edata));
         }
 
-        unsafe public virtual void addDimOrdinate(DL_DimensionData* h, DL_DimOrdinateData* m)
+        unsafe public virtual void addDimOrdinate(DL_DimensionData* data, DL_DimOrdinateData* edata)
         {
-            Items.Add(new DXFDimOrdinateData(h, m));
+            Items.Add(new DXFDimOrdinateData(data, edata));
         }
 
         /// <summary>
         /// Each leader vertex is its own item, right after its leader.
         /// </summary>
-        unsafe public virtual void addLeader(DL_LeaderData* h)
+        unsafe public virtual void addLeader(DL_LeaderData* data)
         {
-            Items.Add(new DXFLeaderData(h));
+            Items.Add(new DXFLeaderData(data));
         }
 
-        unsafe public virtual void addLeaderVertex(DL_LeaderVertexData* h)
+        unsafe public virtual void addLeaderVertex(DL_LeaderVertexData* data)
         {
-            Items.Add(new DXFLeaderVertexData(h));
+            Items.Add(new DXFLeaderVertexData(data));
         }
 
-        unsafe public virtual void addHatch(DL_HatchData* h)
-        {
-        }
-
-        unsafe public virtual void addTrace(DL_TraceData* h)
+        unsafe public virtual void addHatch(DL_HatchData* data)
         {
         }
 
-        unsafe public virtual void add3dFace(DL_TraceData* h)
+        unsafe public virtual void addTrace(DL_TraceData* data)
         {
         }
 
-        unsafe public virtual void addSolid(DL_TraceData* h)
+        unsafe public virtual void add3dFace(DL_TraceData* data)
         {
         }
 
-        unsafe public virtual void addImage(DL_ImageData* h)
+        unsafe public virtual void addSolid(DL_TraceData* data)
         {
         }
 
-        unsafe public virtual void linkImage(DL_ImageDefData* h)
+        unsafe public virtual void addImage(DL_ImageData* data)
         {
         }
 
-        unsafe public virtual void addHatchLoop(DL_HatchLoopData* h)
+        unsafe public virtual void linkImage(DL_ImageDefData* data)
         {
         }
 
-        unsafe public virtual void addHatchEdge(DL_HatchEdgeData* h)
+        unsafe public virtual void addHatchLoop(DL_HatchLoopData* data)
+        {
+        }
+
+        unsafe public virtual void addHatchEdge(DL_HatchEdgeData* data)
         {
         }
 
@@ -192,19 +192,19 @@ namespace DXF.Net
         /// <summary>
         /// Header variable callbacks add nothing to Items.
         /// </summary>
-        unsafe public virtual void setVariableVector(SByte* h, double m, double n, double s, int t)
+        unsafe public virtual void setVariableVector(SByte* key, double v1, double v2, double v3, int code)
         {
         }
 
-        unsafe public virtual void setVariableString(SByte* h, SByte* m, int n)
+        unsafe public virtual void setVariableString(SByte* key, SByte* value, int code)
         {
         }
 
-        unsafe public virtual void setVariableInt(SByte* h, int m, int n)
+        unsafe public virtual void setVariableInt(SByte* key, int value, int code)
         {
         }
 
-        unsafe public virtual void setVariableDouble(SByte* h, double m, int n)
+        unsafe public virtual void setVariableDouble(SByte* key, double value, int code)
         {
         }
 
