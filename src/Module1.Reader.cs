@@ -3,8 +3,8 @@ using System;
 /// <summary>
 /// The DXF reader's state. The pairs of the object being read are kept in one block from malloc,
 /// each as its group code, its own size and its value with a terminator. A hatch's edges, and the
-/// number of edges of each of its loops, are kept in two more blocks until it ends. DestructDxf frees
-/// the blocks; each capacity counts bytes.
+/// number of edges of each of its loops, are kept in two more blocks until it ends. DestructDxf
+/// frees the blocks; each capacity counts bytes.
 /// </summary>
 internal unsafe struct DL_Dxf
 {

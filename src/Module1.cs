@@ -552,8 +552,8 @@ internal partial class Module1
 
 	/// <summary>
 	/// Undoes one Initialize. It decrements the counter, runs the app-domain exit callbacks, and
-	/// calls aba only when the count reaches zero. An exception from these steps goes, together with
-	/// innerException, to ThrowNestedModuleLoadException instead of being rethrown.
+	/// calls aba only when the count reaches zero. An exception from these steps goes, together
+	/// with innerException, to ThrowNestedModuleLoadException instead of being rethrown.
 	/// </summary>
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[DebuggerStepThrough]
@@ -582,7 +582,8 @@ internal partial class Module1
 
 	/// <summary>
 	/// Runs aax under a failure message. Any exception, managed or not, reaches
-	/// ThrowModuleLoadException together with that message. Before that, the count is undone, but only if it was taken.
+	/// ThrowModuleLoadException together with that message. Before that, the count is undone, but
+	/// only if it was taken.
 	/// </summary>
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
